@@ -1,0 +1,485 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Drawing.Drawing2D;
+
+
+
+namespace Mimerel.AutoCalibration
+{
+    /// <summary>
+    /// Draws automaps on a grid. The picture is rendered into a cached bitmap and copied on paint.
+    /// Setting buffer to null and invalidating forces a rebuild with the current size and Set2.
+    /// </summary>
+    public class AutoCalibrationControl : System.Windows.Forms.UserControl
+    {
+        
+        private Bitmap buffer;
+        private System.ComponentModel.Container components = null;
+        private Matrix coordinateSpaceMatrix, invertOfCoordinateSpaceMatrix;
+
+        internal Variables variables = new Variables();
+
+        /// <summary>
+        /// Returns the live array, not a copy. Writes through it change the map without a redraw or
+        /// event.
+        /// </summary>
+        public byte[] AutoCalibrationMap
+        {
+            get
+            {
+                return variables.automaps;
+            }
+        }
+
+        /// <summary>
+        /// Same array as MapsBeforeAutoCalibration.
+        /// </summary>
+        public byte[] BaseTransitionValues
+        {
+            get
+            {
+                return variables.maps;
+            }
+        }
+
+        #region Variables
+
+        /// <summary>
+        /// [0] and [1] place the red marker, and NaN in either hides it. Callers write into the
+        /// array the getter returns, and the change shows only on the next redraw.
+        /// </summary>
+        private float[] currentInjectiontime = new float[2] { float.NaN, float.NaN };
+        private byte autoCalibratedSet2 = 5;
+
+
+        private bool drawOnlyAdditions = true;
+
+        private float maxheight;
+        #endregion
+        public AutoCalibrationControl()
+        {
+            // This call is required by the Windows.Forms Designer.
+            InitializeComponent();
+            RecalculateMatrix();            
+            if (buffer != null)
+                buffer.Dispose();
+            buffer = null;
+
+            // Calc_LPG_Values calls the Set2 delegate directly, so these handlers must be attached
+            // before any SetValues call.
+            variables.OnAutoMapsChanged += new Mimerel.AutoCalibration.Variables.AutoMapsChanged(variables_OnAutoMapsChanged);
+            variables.OnSet2Changed += new Mimerel.AutoCalibration.Variables.Set2Changed(variables_OnSet2Changed);
+         
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+              
+        }
+
+        /// <summary>
+        /// Does nothing before the first paint, since Paint then builds the buffer itself.
+        /// </summary>
+        public void Redraw()
+        {
+            if (buffer != null)
+            {
+                RecalculateMatrix();
+                DrawBackGround();                
+                this.Invalidate();
+            }
+        }
+               
+        public byte[] MapsBeforeAutoCalibration
+        {
+            get
+            {
+                return variables.maps;
+            }
+        }
+
+        /// <summary>
+        /// Old Set2 value :: Original Value
+        /// </summary>
+        public byte Set2BeforeAutoCalibration
+        {
+            get
+            {
+                return variables.offset_para;
+            }
+            // offset_para feeds CalcStateParameter. A new value takes effect on the next SetValues
+            // that completes interpolation.
+            set
+            {
+                variables.offset_para = value;
+            }
+        }
+
+        /// <summary>
+        /// index must be 0 to 16. Raises OnCalibrationChanged even when the value is unchanged, and
+        /// lastautomaps is left as it was.
+        /// </summary>
+        public void SetMapParameter(int index, byte value)
+        {
+            variables.automaps[index] = value;
+
+            if (buffer != null)
+            {
+                RecalculateMatrix();
+                DrawBackGround();
+                this.Invalidate();
+            }
+            Redraw();
+            if (CalibrationChangedSubscribers != null)
+                CalibrationChangedSubscribers();
+        }
+
+        /// <summary>
+        /// mode 0 writes the gasoline table, and any other value writes the second table. index
+        /// must be 0 to 11. Nothing is recalculated until both tables hold at least two points.
+        /// </summary>
+        public void SetValues(float value, int index, int mode)
+        {
+            if (mode == 0)
+                variables.gasgasValuesversMapOri[index] = value;
+            else
+                variables.lpggasValuesversMapOri[index] = value;
+
+            if (variables.InterPolate())
+            {                
+                variables.Calc_LPG_Values();
+            }
+        }
+
+        public byte Set2
+        {
+            get
+            {
+                return variables.autogeneratedSet2;
+            }
+            // Writes the value without a redraw. The next Calc_LPG_Values overwrites it whenever
+            // it derives a different one.
+            set
+            {
+                variables.autogeneratedSet2 = value;
+            }
+        }        
+
+        public float[] CurrentInjectionTime
+        {
+            get
+            {
+                return currentInjectiontime;
+            }
+        }
+
+        public byte AutoCalibratedSet2
+        {
+            get
+            {
+                return autoCalibratedSet2;
+            }
+        }
+
+        public bool DrawOnlyAdditions
+        {
+            get
+            {
+                return drawOnlyAdditions;
+            }
+            set
+            {
+                // The chart height depends on this flag, so the buffer is dropped and rebuilt with
+                // a new matrix on paint.
+                drawOnlyAdditions = value;
+                if (buffer != null)
+                {
+                    buffer.Dispose();
+                    buffer = null;
+                    this.Invalidate();
+                }
+                this.Invalidate();
+            }
+        }
+
+        private void RecalculateMatrix()
+        {
+            coordinateSpaceMatrix = new Matrix(1f, 0f, 0f, -1f, 0f, 0f);
+            // Top of the chart in y units: the largest byte at the current Set2, plus 17 for the
+            // diagonal when totals are drawn, plus a margin of 2. Example: Set2 5 gives 1275 / 100
+            // * 0.256 + 2 ≈ 5.26.
+            maxheight = (DrawOnlyAdditions ? 0 : 17) + Set2 * 255 / 100f * 0.256f + 2;
+            coordinateSpaceMatrix.Scale(this.Width / 20f,
+                                        this.Height / maxheight);
+            // Scale and Translate prepend, so points are shifted first. x = 0 lands one unit from
+            // the left edge and y = 0 one unit above the bottom, with y flipped to grow upward.
+            coordinateSpaceMatrix.Translate(1f, -maxheight + 1);
+			
+            invertOfCoordinateSpaceMatrix = coordinateSpaceMatrix.Clone() as Matrix;
+            invertOfCoordinateSpaceMatrix.Invert();
+        }
+
+        /// <summary>
+        /// Left empty so the control is not erased before each paint, since the buffer covers the
+        /// whole surface.
+        /// </summary>
+        protected override void OnPaintBackground(PaintEventArgs pevent)
+        {
+        }
+
+        /// <summary>
+        /// Requires the buffer to exist, so call it only after the first paint.
+        /// </summary>
+        public void ClearBackGround()
+        {
+            DrawBackGround();
+            this.Invalidate();
+        }
+
+        private void DrawBackGround()
+        {
+           
+            Graphics g = Graphics.FromImage(buffer);
+            // BackColor here is the hiding property below, so the buffer is always cleared to
+            // GhostWhite.
+            g.Clear(this.BackColor);         
+
+            Pen axis = new Pen(Color.Black, 1f);
+            axis.CustomEndCap = new AdjustableArrowCap(5f, 5f, true);
+
+            PointF[] startArrowStart = new PointF[] {new PointF(0,0), new PointF(18,0), new PointF(0,maxheight -2) };
+            coordinateSpaceMatrix.TransformPoints(startArrowStart);
+            g.DrawLine(axis, startArrowStart[0], startArrowStart[1]);
+
+            g.DrawLine(axis, startArrowStart[0], startArrowStart[2]);  // vertical axis
+
+            axis.Dispose();
+            for (int i = 1; i < 18; i++)
+            {
+                PointF[] xmapsAchse = new PointF[2];
+                xmapsAchse[0].X = i;
+                xmapsAchse[0].Y = 0;
+                xmapsAchse[1].X = i;
+                xmapsAchse[1].Y = maxheight-2;
+                coordinateSpaceMatrix.TransformPoints(xmapsAchse);
+                // Map index i - 1 is drawn at x = i, hence the label.
+                g.DrawString((i - 1).ToString(), this.Font, Brushes.Black, xmapsAchse[0].X - g.MeasureString((i - 1).ToString(), this.Font).Width / 2, xmapsAchse[0].Y);
+
+                Pen gridxbezel = new Pen(Color.Black, 0f);
+                gridxbezel.DashStyle = DashStyle.DashDot;
+                g.DrawLine(gridxbezel, xmapsAchse[0], xmapsAchse[1]);
+                gridxbezel.Dispose();
+            }
+            for (int i = 1; i < maxheight-2; i++)
+            {
+                
+                PointF[] ymapsAchse = new PointF[2];
+                ymapsAchse[0].X = -0.05f;
+                ymapsAchse[0].Y = i;
+                ymapsAchse[1].X = 18;
+                ymapsAchse[1].Y = i;
+                coordinateSpaceMatrix.TransformPoints(ymapsAchse);
+                g.DrawString((i).ToString(), this.Font, Brushes.Black, ymapsAchse[0].X - g.MeasureString((i).ToString(), this.Font).Width, ymapsAchse[0].Y - g.MeasureString((i).ToString(), this.Font).Height / 2);
+
+                Pen gridybezel = new Pen(Color.Black, 0f);
+                gridybezel.DashStyle = DashStyle.DashDot;
+                g.DrawLine(gridybezel, ymapsAchse[0], ymapsAchse[1]);
+                gridybezel.Dispose();
+            }
+            //line for t ms -- red
+            PointF[] tdescription = new PointF[1];
+            tdescription[0].X = 0;
+            tdescription[0].Y = maxheight-2;
+            coordinateSpaceMatrix.TransformPoints(tdescription);
+            string Set2status = String.Format(" Set2={0}", Set2);
+            g.DrawString("t(ms)", this.Font, Brushes.Black, tdescription[0].X - g.MeasureString("t(ms)".ToString(), this.Font).Width / 2, tdescription[0].Y - g.MeasureString("t(ms)".ToString(), this.Font).Height);
+            g.DrawString(Set2status, this.Font, Brushes.Red, tdescription[0].X + g.MeasureString("t(ms)".ToString(), this.Font).Width / 2, tdescription[0].Y - g.MeasureString("t(ms)".ToString(), this.Font).Height);
+
+            //axis description
+
+            tdescription[0].X = 18;
+            tdescription[0].Y = 0;
+            coordinateSpaceMatrix.TransformPoints(tdescription);            
+            g.DrawString("t(ms)", this.Font, Brushes.Black, tdescription[0].X, tdescription[0].Y - g.MeasureString("t(ms)".ToString(), this.Font).Height / 2);
+
+            Pen mapPen = new Pen(Color.SkyBlue, 2);
+            PointF[] pointsmap = new PointF[2];
+
+            // In totals mode each point sits at its step plus the addition, so this y = x line
+            // marks zero addition.
+            if (!drawOnlyAdditions)
+            {
+                PointF[] eeemap = new PointF[2];
+                PointF eee1 = new PointF(1, 1);
+                PointF eee2 = new PointF(17, 17);
+                eeemap[0] = eee1;
+                eeemap[1] = eee2;
+                coordinateSpaceMatrix.TransformPoints(eeemap);
+                g.DrawLines(Pens.Black, eeemap);
+            }
+
+            for (int i = 1; i < 17; i++)
+            {
+                pointsmap[0].X = i;
+                // byte * Set2 / 100 * 0.256 undoes CalcMatrixValue's / 256 * 100 up to a factor of
+                // 1000, so the height is the time difference on the axis scale.
+                pointsmap[0].Y = (drawOnlyAdditions ? 0 : i) + AutoCalibrationMap[i - 1] *(float) Set2 / 100f * 0.256f;
+
+                pointsmap[1].X = i + 1;
+                pointsmap[1].Y = (drawOnlyAdditions ? 0 : i+1) + AutoCalibrationMap[i] * (float)Set2 / 100f * 0.256f;
+
+                // TransformPoints overwrites the array with pixels, which is why both points are
+                // reassigned on each pass.
+                coordinateSpaceMatrix.TransformPoints(pointsmap);
+                g.DrawLine(mapPen, pointsmap[0], pointsmap[1]);
+            }
+			
+			//points
+            for (int i = 1; i < 18; i++)
+            {
+                pointsmap[0].X = i;
+                pointsmap[0].Y = (drawOnlyAdditions ? 0 : i) +  AutoCalibrationMap[i - 1] * (float)Set2 / 100f * 0.256f;
+
+                coordinateSpaceMatrix.TransformPoints(pointsmap);
+                g.FillEllipse(Brushes.Black, pointsmap[0].X - 4, pointsmap[0].Y - 4, 8, 8);
+            }
+            
+            if (!float.IsNaN(currentInjectiontime[0]) && !float.IsNaN(currentInjectiontime[1]))
+            {
+                // The +1 matches the one-unit x offset of map index 0.
+                pointsmap[0].X = currentInjectiontime[0] + 1;
+                pointsmap[0].Y = currentInjectiontime[1] - currentInjectiontime[0];
+
+                coordinateSpaceMatrix.TransformPoints(pointsmap);
+                g.FillEllipse(Brushes.Red, pointsmap[0].X - 4, pointsmap[0].Y - 4, 8, 8);
+            }
+        }
+
+        /// <summary>
+        /// Only drops the buffer. Paint recreates it at the new size and recomputes the matrix.
+        /// </summary>
+        protected override void OnResize(EventArgs e)
+        {
+            if (buffer != null)
+            {
+                buffer.Dispose(); ;
+                buffer = null;
+                this.Invalidate();
+            }            
+        }
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (components != null)
+                {
+                    components.Dispose();
+                }
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.BackColor = System.Drawing.SystemColors.Control;
+            this.Name = "AutoCalibrationControl";
+            this.Size = new System.Drawing.Size(616, 400);
+            this.Load += new System.EventHandler(this.UserControl1_Load);
+            this.Paint += new PaintEventHandler(UserControl1_Paint);
+        }
+        #endregion
+
+        private void UserControl1_Load(object sender, EventArgs e)
+        {
+            
+        }
+
+        //hack
+        public new Color BackColor
+        {
+            // Hides Control.BackColor. The setter ignores every value, including the designer's
+            // assignment in InitializeComponent.
+            get { return Color.GhostWhite; }
+            set { }
+        }
+		
+
+        /// <summary>
+        /// Builds the buffer lazily, which is also how every dropped buffer gets rebuilt.
+        /// </summary>
+        private void UserControl1_Paint(object sender, PaintEventArgs e)
+        {
+            if (buffer == null)
+            {
+                buffer = new Bitmap(this.Width, this.Height);
+                RecalculateMatrix();
+                DrawBackGround();
+            }
+
+            Graphics display = e.Graphics;
+            display.DrawImageUnscaled(buffer, 0, 0, this.Width, this.Height);
+        }
+
+        #region Events
+        /// <summary>
+        /// Raised after SetMapParameter and after any change of automaps.
+        /// </summary>
+        public delegate void CalibrationChanged();
+        private CalibrationChanged CalibrationChangedSubscribers;
+        public event CalibrationChanged OnCalibrationChanged
+        {
+            add
+            {
+                CalibrationChangedSubscribers += value;
+            }
+            remove
+            {
+                CalibrationChangedSubscribers -= value;
+            }
+        }
+
+        /// <summary>
+        /// Set2 is unchanged here, so the existing buffer and matrix still fit and only the drawing
+        /// is redone.
+        /// </summary>
+        private void variables_OnAutoMapsChanged()
+        {
+            if(buffer != null)
+            {
+                DrawBackGround();
+                this.Invalidate();
+            }
+            if(CalibrationChangedSubscribers != null)
+                CalibrationChangedSubscribers();
+        }
+
+        /// <summary>
+        /// A new Set2 changes the chart height, so the buffer is dropped. Only invalidation happens
+        /// here, and the rebuild waits for the next paint, by which time automaps has been rescaled
+        /// with the new Set2.
+        /// </summary>
+        private void variables_OnSet2Changed()
+        {
+            if (buffer != null)
+            {
+                buffer.Dispose();
+                buffer = null;
+                this.Invalidate();
+            }
+            this.Invalidate();
+        }
+        #endregion
+    }
+}

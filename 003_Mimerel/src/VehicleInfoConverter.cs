@@ -1,0 +1,186 @@
+using System;
+using System.ComponentModel;
+
+namespace Mimerel {
+    /// <summary>
+    /// Gives the property grid a fixed display order for the value's properties instead of the
+    /// default order.
+    /// </summary>
+    public class VehicleInfoConverter : TypeConverter {
+       
+        public override PropertyDescriptorCollection GetProperties(ITypeDescriptorContext context,
+            object value, Attribute[] attributes) {
+           
+                // The descriptors come from the instance and ignore the attribute filter passed
+                // in. Visibility is judged only by IsBrowsable below.
+                PropertyDescriptorCollection pdcNormal = TypeDescriptor.GetProperties(value);
+                int nCountProperties=0;
+            
+                // This count also includes visible properties that are not on the fixed list. It
+                // fixes the length of the returned collection.
+                foreach (PropertyDescriptor pd in pdcNormal){
+                    if(pd.IsBrowsable) nCountProperties++;
+                }
+
+                // The array is sized by the visible count, not by the list length. Every listed
+                // name is a visible property, so the filled slots never exceed this size.
+                PropertyDescriptor[] pdcArray = new PropertyDescriptor[nCountProperties];
+                // From here the counter is reused as the next free slot index.
+                nCountProperties=0;
+
+                // Reorder the properties:  
+                PropertyDescriptor myPropertyBrand = pdcNormal["Brand"];
+                // Each listed name must exist on the value's type. The indexer yields null for an
+                // unknown name, and reading IsBrowsable would then throw. A hidden property is
+                // skipped, and the next one moves up a slot.
+                if(myPropertyBrand.IsBrowsable){
+                    pdcArray[nCountProperties] = myPropertyBrand;
+                    nCountProperties++;
+                }
+
+                myPropertyBrand = pdcNormal["Model"];
+                if(myPropertyBrand.IsBrowsable){
+                    pdcArray[nCountProperties] = myPropertyBrand;
+                    nCountProperties++;
+                }
+
+                myPropertyBrand = pdcNormal["Type"];
+                if(myPropertyBrand.IsBrowsable){
+                    pdcArray[nCountProperties] = myPropertyBrand;
+                    nCountProperties++;
+                }
+
+                myPropertyBrand = pdcNormal["Year"];
+                if(myPropertyBrand.IsBrowsable){
+                    pdcArray[nCountProperties] = myPropertyBrand;
+                    nCountProperties++;
+                }
+
+                myPropertyBrand = pdcNormal["HorsePower"];
+                if(myPropertyBrand.IsBrowsable){
+                    pdcArray[nCountProperties] = myPropertyBrand;
+                    nCountProperties++;
+                }
+
+                myPropertyBrand = pdcNormal["MotorVolume"];
+                if(myPropertyBrand.IsBrowsable){
+                    pdcArray[nCountProperties] = myPropertyBrand;
+                    nCountProperties++;
+                }
+
+                // The controller settings follow the vehicle fields in this fixed order.
+                // Reordering these blocks changes the order of rows in the grid.
+                myPropertyBrand = pdcNormal["Set1"];
+                if(myPropertyBrand.IsBrowsable){
+                    pdcArray[nCountProperties] = myPropertyBrand;
+                    nCountProperties++;
+                }
+
+                myPropertyBrand = pdcNormal["Set2"];
+                if(myPropertyBrand.IsBrowsable){
+                    pdcArray[nCountProperties] = myPropertyBrand;
+                    nCountProperties++;
+                }
+
+                myPropertyBrand = pdcNormal["Set3"];
+                if(myPropertyBrand.IsBrowsable){
+                    pdcArray[nCountProperties] = myPropertyBrand;
+                    nCountProperties++;
+                }
+                
+                myPropertyBrand = pdcNormal["Set4"];
+                if(myPropertyBrand.IsBrowsable){
+                    pdcArray[nCountProperties] = myPropertyBrand;
+                    nCountProperties++;
+                }
+
+                myPropertyBrand = pdcNormal["Set5"];
+                if(myPropertyBrand.IsBrowsable){
+                    pdcArray[nCountProperties] = myPropertyBrand;
+                    nCountProperties++;
+                }
+
+                myPropertyBrand = pdcNormal["Lev"];
+                if(myPropertyBrand.IsBrowsable){
+                    pdcArray[nCountProperties] = myPropertyBrand;
+                    nCountProperties++;
+                }
+
+                myPropertyBrand = pdcNormal["MapCompensationConst"];
+                if(myPropertyBrand.IsBrowsable){
+                    pdcArray[nCountProperties] = myPropertyBrand;
+                    nCountProperties++;
+                }
+
+                myPropertyBrand = pdcNormal["CylinderCount"];
+                if(myPropertyBrand.IsBrowsable){
+                    pdcArray[nCountProperties] = myPropertyBrand;
+                    nCountProperties++;
+                }
+
+                myPropertyBrand = pdcNormal["ProductionDate"];
+                if(myPropertyBrand.IsBrowsable){
+                    pdcArray[nCountProperties] = myPropertyBrand;
+                    nCountProperties++;
+                }
+
+                myPropertyBrand = pdcNormal["UseCompansation"];
+                if(myPropertyBrand.IsBrowsable){
+                    pdcArray[nCountProperties] = myPropertyBrand;
+                    nCountProperties++;
+                }
+
+                myPropertyBrand = pdcNormal["CHGOVERWITHRPM"];
+                if(myPropertyBrand.IsBrowsable){
+                    pdcArray[nCountProperties] = myPropertyBrand;
+                    nCountProperties++;
+                }
+
+                myPropertyBrand = pdcNormal["SEQUENTALINJECTON"];
+                if(myPropertyBrand.IsBrowsable){
+                    pdcArray[nCountProperties] = myPropertyBrand;
+                    nCountProperties++;
+                }
+
+                myPropertyBrand = pdcNormal["centerDiffPress"];
+                if(myPropertyBrand.IsBrowsable){
+                    pdcArray[nCountProperties] = myPropertyBrand;
+                    nCountProperties++;
+                }
+
+                myPropertyBrand = pdcNormal["EcuRunMode"];
+                if(myPropertyBrand.IsBrowsable){
+                    pdcArray[nCountProperties] = myPropertyBrand;
+                    nCountProperties++;
+                }
+
+                myPropertyBrand = pdcNormal["FULLPERIODSHIFT"];
+                if(myPropertyBrand.IsBrowsable){
+                    pdcArray[nCountProperties] = myPropertyBrand;
+                    nCountProperties++;
+                }
+
+                // Any slots left over are filled with the Set1 descriptor, so each visible
+                // property missing from the list shows up as another Set1 row. With 25 visible
+                // properties and 21 listed, the last 4 rows are all Set1.
+                for(;nCountProperties<pdcArray.Length;nCountProperties++){
+                    pdcArray[nCountProperties] = pdcNormal["Set1"];
+                }                    
+            
+
+                // Cast the PropertyDescriptor array to a PropertyDescriptorCollection object.
+                PropertyDescriptorCollection pdcReordered = new PropertyDescriptorCollection(pdcArray);
+
+                // Return the reordered PropertyDescriptorCollection object. 
+                return pdcReordered;
+        }
+           
+        /// <summary>
+        /// Returning true tells the grid that GetProperties is supported, so the value can be
+        /// expanded into child rows.
+        /// </summary>
+        public override bool GetPropertiesSupported(ITypeDescriptorContext context){
+            return true; 
+        }
+    }
+}
