@@ -5,24 +5,17 @@ using System.Windows.Forms;
 
 using Infragistics.Shared;
 
-using Vdt.Analyzer;
-using Vdt.Common;
-using Vdt;
-using Dundas.Analyzer;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinStatusBar;
 using Infragistics.Win.UltraWinTabControl;
 using SourceGrid2.Cells;
-using DundasGaugeSample;
 using Infragistics.Win.UltraWinMaskedEdit;
 using System.Xml.Serialization;
-using Acm;
 using System.Data.SqlClient;
 using Infragistics.Win;
 using System.Net.Sockets;
 using System.Net.NetworkInformation;
 
-using OnBoardProtocol;
 
 
 #endregion

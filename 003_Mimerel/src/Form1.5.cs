@@ -7,7 +7,6 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinStatusBar;
 using Dundas.Gauges.WinControl;
-using Acm;
 
 
 namespace Mimerel

@@ -6,7 +6,6 @@ using SourceGrid2;
 using SourceGrid2.Cells.Real;
 using SourceGrid2.Cells.Virtual;
 using SourceGrid2.Cells;
-using AcmDriver;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTabControl;
 using Mimerel;

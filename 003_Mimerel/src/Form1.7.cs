@@ -313,8 +313,8 @@ namespace Mimerel
 			SaveThread.Start();
 		}
 
-		protected string get_ProdDateString()
-		{
+		protected string ProdDateString
+		{ get {
 			// Out-of-range parts return an empty string before MonthNames is indexed with
 			// prodMonth - 1.
 			if (prodMonth > 12)
@@ -361,7 +361,7 @@ namespace Mimerel
 
 			// The result keeps a trailing space.
 			return Result;
-		}
+		} }
 
 		private void controllerKernel_OnFuelModeChanged()
 		{

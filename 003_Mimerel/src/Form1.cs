@@ -5,9 +5,6 @@ using System.Threading;
 using Infragistics.Win.Misc;
 using System.Data.SqlClient;
 
-using CommonUtils;
-using MiscUtils;
-using Acm;
 using Mimerel.AutoCalibration;
 using SourceGrid2;
 using Infragistics.Win.UltraWinTabControl;

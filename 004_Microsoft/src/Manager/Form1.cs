@@ -442,7 +442,7 @@ namespace Manager
         {
             if (exitrequest ) return;
 
-            if (System.Diagnostics.Process.GetProcessesByName("MimerelVSGI").Length == 0)
+            if (System.Diagnostics.Process.GetProcessesByName("MimerelVSGI").Length == 0 && MonoScreenHandle() == 0)
                 return;
             
             this.Hide();
@@ -662,13 +662,14 @@ namespace Manager
             {
                 startCounter--;
             }
+            int monoHandle = MonoScreenHandle();
             foreach (System.Diagnostics.Process p in pList)
             {
-                iHandle = p.MainWindowHandle.ToInt32();
+                iHandle = (monoHandle != 0) ? monoHandle : p.MainWindowHandle.ToInt32();
                 System.Text.StringBuilder sb = new System.Text.StringBuilder(256);
                 if (GetWindowText(iHandle, sb, 256) > 0)  // Use text with length
                 {
-                    ProcessItem pItem = new ProcessItem(iHandle, p.ProcessName);
+                    ProcessItem pItem = new ProcessItem(iHandle, (monoHandle != 0) ? "MimerelVSGI" : p.ProcessName);
                     if (pItem.IsVSGI7)
                     {
                         // Finding the screen cancels the relaunch countdown.
@@ -697,6 +698,18 @@ namespace Manager
                 System.Diagnostics.Process.Start("MimerelVSGI.exe");
                 startCounter = 60;
             }
+        }
+        /// <summary>
+        /// Under Mono a process has no MainWindowHandle and its name is the runtime's, so the
+        /// screen is found by its main window's title instead: the program name, followed by the
+        /// ECU version once connected. 0 on Windows.
+        /// </summary>
+        private static int MonoScreenHandle()
+        {
+            if (Environment.OSVersion.Platform != PlatformID.Unix) return 0;
+            string title = Shared.SR.GetString("ProgName");
+            int handle = FindWindow(null, title).ToInt32();
+            return (handle != 0) ? handle : FindWindow(null, title + " ECU ver=" + MelsaNex.USBComm.MimerelKernel.ECUVersion).ToInt32();
         }
         protected override void WndProc(ref Message m)
         {

@@ -1,5 +1,5 @@
 using System;
-using MelsaNex.USBComm;
+using static MelsaNex.USBComm;
 using Microsoft.Win32;
 using Mimerel.AutoCalibration;
 
