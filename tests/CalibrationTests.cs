@@ -124,10 +124,14 @@ namespace Tests
 			}
 		}
 
-		[Fact]
-		public void IdlingCalibrationStopsWhenTheLpgTimeIsNotAboveTheGasolineTime()
+		// An LPG time under the gasoline time; and one 0.512 ms over it, which leaves every new cell
+		// at (512 - 1230) * 20000 / 100 / 260 < 0 µs, under the dead time: Set2 0.
+		[Theory]
+		[InlineData("2.56")]
+		[InlineData("3.584")]
+		public void IdlingCalibrationStopsWhenTheTimesAreOutOfRange(string lpgMs)
 		{
-			File.WriteAllText(engineFile, "gasoline_ms=3.072\ngasoline_on_lpg_ms=2.56\n");
+			File.WriteAllText(engineFile, "gasoline_ms=3.072\ngasoline_on_lpg_ms=" + lpgMs + "\n");
 			using (var run = new Run())
 			{
 				Assert.Equal(new[] { strings.collData4LPG, strings.errDiffPress }, run.Texts);

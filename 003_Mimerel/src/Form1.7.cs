@@ -177,7 +177,7 @@ namespace Mimerel
 			get
 			{
 				string CurLang = "";
-				RegistryKey rk = Registry.CurrentUser.OpenSubKey("Software\\Mimerel\\Lang");
+				RegistryKey rk = Registry.CurrentUser.OpenSubKey("Software\\Mimerel\\Lang", true);
 				if (rk == null)
 				{
 					rk = Registry.CurrentUser.CreateSubKey("Software\\Mimerel\\Lang");

@@ -283,12 +283,13 @@ namespace Mimerel
 					break;
 				case 29: ultraStatusBar1.Panels[0].ProgressBarInfo.Value = value; break;
 				case 30: ecuVersion = value; break;
-				case 31: case 32: case 33:
-					if (target == 31) prodYear = value;
-					else if (target == 32) prodMonth = value;
-					else prodDay = value;
+				case 31: prodYear = value; break;
+				case 32: prodMonth = value; break;
+				case 33:
+					// The day comes last of the three.
+					prodDay = value;
 					try { ProdDate = new DateTime(prodYear, prodMonth, prodDay); }
-					catch (ArgumentOutOfRangeException) { }
+					catch (ArgumentOutOfRangeException) { break; }
 					SetParameters.ProductionDate = ProdDateString;
 					propertyGrid2.SelectedObject = propertyGrid2.SelectedObject;
 					break;

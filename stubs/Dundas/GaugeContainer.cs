@@ -136,7 +136,7 @@ namespace Dundas.Gauges.WinControl
 	/// <summary>A position in percent of the parent area.</summary>
 	public class GaugeLocation
 	{
-		public GaugeLocation() { }
+		internal GaugeLocation() { }
 
 		internal GaugeLocation(float x, float y)
 		{

@@ -69,7 +69,9 @@ namespace Infragistics.Win.UltraWinToolbars
 			foreach (ToolStripItem item in Items)
 			{
 				item.Text = caption;
-				item.ToolTipText = toolTipText;
+				// A tip over a popup's own open menu would hide its first item.
+				if (!(item is ToolStripDropDownItem))
+					item.ToolTipText = toolTipText;
 				item.Available = visible;
 			}
 		}
@@ -281,6 +283,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			if (root is PopupMenuTool)
 			{
 				ToolStripDropDownItem drop = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripDropDownButton();
+				drop.AutoToolTip = false;
 				drop.DropDown.ImageList = ImageListSmall;
 				foreach (ToolBase child in ((PopupMenuTool)root).Tools)
 				{

@@ -20,7 +20,7 @@ namespace SourceGrid2
 	/// <summary>A cell position.</summary>
 	public struct Position
 	{
-		public Position(int row, int column)
+		internal Position(int row, int column)
 		{
 			Row = row;
 			Column = column;
@@ -36,7 +36,7 @@ namespace SourceGrid2
 
 	public class PositionEventArgs : EventArgs
 	{
-		public PositionEventArgs(Position position, ICell cell)
+		internal PositionEventArgs(Position position, ICell cell)
 		{
 			Position = position;
 			Cell = cell;
@@ -73,7 +73,7 @@ namespace SourceGrid2
 		}
 
 		/// <summary>Distance of the row from the top of the first row.</summary>
-		public int Top
+		internal int Top
 		{
 			get
 			{
@@ -111,7 +111,7 @@ namespace SourceGrid2
 		}
 
 		/// <summary>Distance of the column from the left of the first column.</summary>
-		public int Left
+		internal int Left
 		{
 			get
 			{

@@ -38,7 +38,7 @@ namespace Manager
         {
             string lang = "";
             Microsoft.Win32.RegistryKey lComReg ;
-            lComReg = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Mimerel\Lang");
+            lComReg = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Mimerel\Lang", true);
             if (lComReg==null)
                 lComReg=Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Mimerel\Lang");
             if (lComReg.GetValue("Cur")!=null)

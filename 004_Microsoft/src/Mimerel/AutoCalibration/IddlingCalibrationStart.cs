@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 using static MelsaNex.USBComm;
@@ -13,8 +12,8 @@ namespace Mimerel.AutoCalibration
     /// let RPM and the first gasoline injection time settle and take that time; switch the ECU to
     /// LPG and wait for it; settle again and take the gasoline time on LPG; rescale the one-row map
     /// (MapInfo column 1) and Set2 from the two times and save them to the ECU. A step that does not
-    /// finish within StepTimeout ticks, or an LPG time not above the gasoline time, stops the run
-    /// and leaves that step's text in red.
+    /// finish within StepTimeout ticks, or times out of range, stops the run with that step's text
+    /// in red.
     /// </summary>
     public class IddlingCalibrationStart : Form
     {
@@ -124,19 +123,21 @@ namespace Mimerel.AutoCalibration
         private void Save(float lpgTime)
         {
             timer.Stop();
-            // The map cell at the gasoline time becomes lpgTime - gasolineTime: it must be positive.
-            if (lpgTime <= gasolineTime)
-            {
-                Fail(strings.errDiffPress);
-                return;
-            }
             byte[] map = new byte[17];
             for (int i = 0; i < map.Length; i++) map[i] = MimerelKernel.MapInfo[i, 1];
             byte set2 = MimerelKernel.SetParameters.Set2;
             byte[] newMap = new byte[17];
             byte newSet2 = 0;
             AutoCalibrationUtils.GenerateExpectedMap(gasolineTime, lpgTime, ref map, ref set2, MimerelKernel.ManifoldVacuumValue, MimerelKernel.SetParameters.MapCompansationConstant, ref newMap, ref newSet2);
-            Enter(Step.Idle, strings.wait);
+            // The map cell at the gasoline time becomes lpgTime - gasolineTime, which must be
+            // positive; Set2 0 means the new map stays below the injector dead time.
+            if (lpgTime <= gasolineTime || newSet2 == 0)
+            {
+                Fail(strings.errDiffPress);
+                return;
+            }
+            phase.Text = strings.wait;
+            detail.Text = "";
             phase.Refresh();
             if (!AutoCalibrationUtils.SaveParametersToEcu(ref newMap, newSet2))
             {
@@ -153,7 +154,6 @@ namespace Mimerel.AutoCalibration
         private void Fail(string reason)
         {
             timer.Stop();
-            step = Step.Idle;
             phase.ForeColor = detail.ForeColor = Color.Red;
             if (reason != null) detail.Text = reason;
             start.Enabled = true;
