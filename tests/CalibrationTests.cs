@@ -113,7 +113,7 @@ namespace Tests
 			using (var run = new Run())
 			{
 				Assert.Equal(strings.calfinish, run.Texts[0]);
-				Assert.True(run.Until(() => run.Screen.Saved == 1, 30));
+				Assert.True(Ui.Until(() => run.Screen.Saved == 1, 30));
 				byte[,] sets = new byte[3, 8], maps = new byte[17, 10];
 				Assert.True(Kernel.ReadSetParameters(ref sets));
 				Assert.True(Kernel.ReadMapParameters(ref maps));
@@ -172,23 +172,12 @@ namespace Tests
 				manager = new Manager.Form1();
 				System.Threading.Thread.CurrentThread.CurrentUICulture = culture;
 				manager.Show();
-				Assert.True(Until(() => Manager.Form1.connectionState == Manager.Form1.connectionstate.Connected, 20));
+				Assert.True(Ui.Until(() => Manager.Form1.connectionState == Manager.Form1.connectionstate.Connected, 20));
 				dialog.Show();
 				Button start = dialog.Controls.OfType<Button>().Single(b => b.Text == strings.start);
 				start.PerformClick();
-				Assert.True(Until(() => start.Enabled, 60));
+				Assert.True(Ui.Until(() => start.Enabled, 60));
 				Texts = dialog.Controls.OfType<Label>().Where(l => l.Text != strings.per && l.Text != "").Select(l => l.Text).ToArray();
-			}
-
-			public bool Until(Func<bool> done, int seconds)
-			{
-				DateTime end = DateTime.Now.AddSeconds(seconds);
-				while (!done() && DateTime.Now < end)
-				{
-					Application.DoEvents();
-					System.Threading.Thread.Sleep(5);
-				}
-				return done();
 			}
 
 			public void Dispose()

@@ -57,6 +57,18 @@ namespace Tests
 			return shown;
 		}
 
+		/// <summary>Pumps messages until done() or the time runs out; returns done().</summary>
+		public static bool Until(Func<bool> done, int seconds)
+		{
+			DateTime end = DateTime.Now.AddSeconds(seconds);
+			while (!done() && DateTime.Now < end)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(5);
+			}
+			return done();
+		}
+
 		public static void Pump()
 		{
 			for (int i = 0; i < 5; i++) Application.DoEvents();
