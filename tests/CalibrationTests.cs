@@ -114,6 +114,7 @@ namespace Tests
 			{
 				Assert.Equal(strings.calfinish, run.Texts[0]);
 				Assert.True(Ui.Until(() => run.Screen.Saved == 1, 30));
+				Assert.True(Ui.Until(() => run.Screen.MapRow0Column1 == 245, 10));
 				byte[,] sets = new byte[3, 8], maps = new byte[17, 10];
 				Assert.True(Kernel.ReadSetParameters(ref sets));
 				Assert.True(Kernel.ReadMapParameters(ref maps));
@@ -143,9 +144,11 @@ namespace Tests
 		/// <summary>Stands for the screen: answers nothing, keeps the ParametersSaved value.</summary>
 		class ScreenWindow : Form
 		{
-			public int Saved;
+			public int Saved, MapRow0Column1 = -1;
 			protected override void WndProc(ref Message m)
 			{
+				if (m.Msg == 4369 && m.WParam.ToInt32() == 1)
+					MapRow0Column1 = m.LParam.ToInt32();
 				if (m.Msg == 4370 && m.WParam.ToInt32() == (int)Manager.Form1.MessageTargets.ParametersSaved)
 					Saved = m.LParam.ToInt32() == 1 ? 1 : -1;
 				base.WndProc(ref m);

@@ -216,6 +216,8 @@ namespace Mimerel.AutoCalibration
             }
             //Send Set2
             if (!Apis.SendMessage(Manager.Form1.serverAddress, WM_SENDINFO, Set2Config, set2)) return false;
+            // Where SendMessage only posts (Mono), the cells are taken in before the tables are relayed.
+            System.Windows.Forms.Application.DoEvents();
             Manager.Form1.activeForm.MimerelKernel_OnMapInfoChanged();
             return true;
         }
