@@ -113,6 +113,21 @@ namespace Tests
 			Assert.Contains("failed", string.Join("\n", Ui.Answering(DialogResult.OK, () => Send(28, 0))));
 		}
 
+		[Fact]
+		public void NewVehicleLoadsTheLiveSetsAndMapWhileConnected()
+		{
+			Send(22, 2);
+			Post(4368, 0, 33);
+			Post(4369, 45, 88);
+			using (NewVehicle dialog = new NewVehicle())
+			{
+				dialog.Show();
+				Ui.Call(dialog, "btnLoadFromECU_Click", null, EventArgs.Empty);
+				Assert.Equal(33, Ui.Get<VehicleInfo>(dialog, "vInfo").Set1);
+				Assert.Equal("88", Ui.Get<Grid>(dialog, "mapGrid")[5, 6].Value);
+			}
+		}
+
 		/// <summary>Stands for the Manager: records what the screen sends.</summary>
 		class ManagerWindow : Form
 		{

@@ -151,6 +151,24 @@ namespace Tests
 				Assert.Equal(Map[c, 2].Value, Grid2[1, c].Value);
 		}
 
+		class EditorService : System.Windows.Forms.Design.IWindowsFormsEditorService, IServiceProvider
+		{
+			public object GetService(Type type) { return this; }
+			public void CloseDropDown() { }
+			public void DropDownControl(Control control) { ((ListBox)control).SelectedItem = "FIAT"; }
+			public DialogResult ShowDialog(Form dialog) { return DialogResult.None; }
+		}
+
+		[Fact]
+		public void BrandEditorOffersTheVehicleFoldersAndLogos()
+		{
+			Directory.CreateDirectory(Path.Combine(vehicles, "FIAT"));
+			Mimerel.Editors.VehicleBrandSelectionEditor editor = new Mimerel.Editors.VehicleBrandSelectionEditor();
+			Assert.Equal("FIAT", editor.EditValue(null, new EditorService(), "OPEL"));
+			Directory.Delete(Path.Combine(vehicles, "FIAT"));
+			Assert.Equal("OPEL", editor.EditValue(null, new EditorService(), "OPEL"));
+		}
+
 		[Fact]
 		public void SaveNeedsModelAndTypeAndAsksBeforeReplacing()
 		{
