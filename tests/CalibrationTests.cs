@@ -17,22 +17,11 @@ namespace Tests
 	/// window connected to the ZCAN4USB stand-in refreshes the kernel's live values from an engine
 	/// file, and a window standing for the screen receives what the Manager relays.
 	/// </summary>
-	public class CalibrationTests : IDisposable
+	public class CalibrationTests : StandInFiles
 	{
-		readonly string ecuFile = Path.GetTempFileName();
-		readonly string engineFile = Path.GetTempFileName();
-
 		public CalibrationTests()
 		{
 			File.Delete(ecuFile);
-			Environment.SetEnvironmentVariable("ZCAN4USB_ECU", ecuFile);
-			Environment.SetEnvironmentVariable("ZCAN4USB_ENGINE", engineFile);
-		}
-
-		public void Dispose()
-		{
-			File.Delete(ecuFile);
-			File.Delete(engineFile);
 		}
 
 		[Fact]

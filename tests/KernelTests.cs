@@ -14,25 +14,14 @@ namespace Tests
 	/// stand-in its own ECU and engine files; InitCanCommunication resets the adapter, which makes
 	/// the stand-in read its ECU file again, so no test depends on another's leftovers.
 	/// </summary>
-	public class KernelTests : IDisposable
+	public class KernelTests : StandInFiles
 	{
-		readonly string ecuFile = Path.GetTempFileName();
-		readonly string engineFile = Path.GetTempFileName();
-
 		public KernelTests()
 		{
-			Environment.SetEnvironmentVariable("ZCAN4USB_ECU", ecuFile);
-			Environment.SetEnvironmentVariable("ZCAN4USB_ENGINE", engineFile);
 			// A Manager form loaded by another test leaves its handlers, which need a screen, on
 			// the kernel's static events.
 			foreach (string name in new[] { "OnMapInfoChanged", "OnMapInfoSent", "OnConfParametersChanged", "OnFuelModeChanged" })
 				typeof(Kernel).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-		}
-
-		public void Dispose()
-		{
-			File.Delete(ecuFile);
-			File.Delete(engineFile);
 		}
 
 		// The steps of the Manager's state machine from noCanDevice to Connected.

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -72,6 +73,25 @@ namespace Tests
 		public static void Pump()
 		{
 			for (int i = 0; i < 5; i++) Application.DoEvents();
+		}
+	}
+
+	/// <summary>Gives the ZCAN4USB stand-in an ECU file and an engine file of the test's own.</summary>
+	public abstract class StandInFiles : IDisposable
+	{
+		protected readonly string ecuFile = Path.GetTempFileName();
+		protected readonly string engineFile = Path.GetTempFileName();
+
+		protected StandInFiles()
+		{
+			Environment.SetEnvironmentVariable("ZCAN4USB_ECU", ecuFile);
+			Environment.SetEnvironmentVariable("ZCAN4USB_ENGINE", engineFile);
+		}
+
+		public void Dispose()
+		{
+			File.Delete(ecuFile);
+			File.Delete(engineFile);
 		}
 	}
 }
