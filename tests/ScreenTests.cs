@@ -68,6 +68,21 @@ namespace Tests
 		}
 
 		[Fact]
+		public void EightCylindersShowEightInjectorColumnsAsWideAsTheFirst()
+		{
+			Parameters.CylinderCount = Form1.setParameters.cylinderCount.Cyl8;
+			Ui.Pump();
+			for (int i = 5; i <= 8; i++)
+				foreach (string column in new[] { "GasTim", "LPGTim" })
+				{
+					Control header = F<Control>("hdr" + column + i);
+					Assert.True(header.Visible);
+					Assert.Equal(F<Control>("hdr" + column + 1).Width, header.Width);
+					Assert.Equal(F<Control>(column + 1).Width, F<Control>(column + i).Width);
+				}
+		}
+
+		[Fact]
 		public void ASecondStartOpensNoSecondWindow()
 		{
 			string exe = Path.Combine(Path.GetDirectoryName(typeof(Form1).Assembly.Location), "MimerelVSGI.exe");

@@ -231,6 +231,10 @@ namespace Mimerel
 					break;
 			}
 
+			// Under Mono a hidden anchored header does not follow its column's resizes, so the
+			// headers 5 to 8 take the width of the first one in their column.
+			hdrGasTim5.Width = hdrGasTim6.Width = hdrGasTim7.Width = hdrGasTim8.Width = hdrGasTim1.Width;
+			hdrLPGTim5.Width = hdrLPGTim6.Width = hdrLPGTim7.Width = hdrLPGTim8.Width = hdrLPGTim1.Width;
 		}
 
 		private void grid2_Resize(object sender, System.EventArgs e)
