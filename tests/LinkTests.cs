@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
@@ -154,9 +155,21 @@ namespace Tests
 				Assert.Equal(new[] { 4368, 23, 9 }, manager.Received[23]);
 				Assert.Equal(new[] { 4369, 169, 201 }, manager.Received[193]);
 
+				PropertyGrid grid = F<PropertyGrid>("propertyGrid2");
+				GridItem root = grid.SelectedGridItem;
+				while (root.Parent != null) root = root.Parent;
+				root.GridItems["ECU State"].GridItems["Full period shift"].Select();
 				F<Form1.setParameters>("SetParameters").FULLPERIODSHIFT = true;
 				Assert.True(Ui.Until(() => manager.Received.Count == 195, 10));
 				Assert.Equal(new[] { 4370, 9, 1 }, manager.Received[194]);
+
+				// The ECU's answer shows on the row being edited without a click.
+				Send(35, 1 << 7);
+				Ui.Pump();
+				Assert.Equal("Full period shift", grid.SelectedGridItem.Label);
+				Func<Control, TextBox> shown = null;
+				shown = c => c as TextBox ?? c.Controls.Cast<Control>().Select(shown).FirstOrDefault(t => t != null);
+				Assert.Equal("True", shown(grid).Text);
 			}
 		}
 

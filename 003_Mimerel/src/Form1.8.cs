@@ -30,9 +30,19 @@ namespace Mimerel
 				if (ecustate4!=value)
 				{
 					ecustate4 = value;
-					// Setting SelectedObject again to the same object makes the property grid read
-					// its values anew, so a changed ECU state is shown.
-					mainForm.propertyGrid2.SelectedObject = mainForm.propertyGrid2.SelectedObject;
+					// Refresh makes the property grid read its values anew, so a changed ECU state is
+					// shown. Under Mono it also selects the default row, so the row that was selected
+					// is selected again.
+					GridItem row = mainForm.propertyGrid2.SelectedGridItem;
+					mainForm.propertyGrid2.Refresh();
+					GridItem root = mainForm.propertyGrid2.SelectedGridItem;
+					while (root != null && root.Parent != null)
+						root = root.Parent;
+					if (row != null && root != null)
+						foreach (GridItem category in root.GridItems)
+							foreach (GridItem item in category.GridItems)
+								if (item.Label == row.Label)
+									item.Select();
 				}
 			}
 		}
