@@ -79,6 +79,18 @@ namespace Tests
 			Assert.Equal(3.072, Gauge("LPGTimFirst"), 3);
 			Assert.Equal(2.56f, (float)F<Grid>("grid1")[2, 4].Value, 3);
 
+			// Full tables of both fuels, (4p + 3) * 0.256 ms at pressure bucket p: the last two
+			// points, 11.008 and 12.032 ms, bracket step 12 of the chart's map, which gets its own
+			// value, not the 108 of step 11 carried on to the end.
+			foreach (int fuel in new[] { 0, 22 })
+			{
+				Send(26, fuel);
+				Send(3, fuel == 0 ? 2600 : 3100);
+				for (int p = 0; p < 12; p++) { Send(0, p * 10); Send(6, 4 * p + 3); }
+			}
+			byte[] map = F<Mimerel.AutoCalibration.AutoCalibrationControl>("autoCalibrationControl1").AutoCalibrationMap;
+			Assert.Equal(new byte[] { 108, 107, 107 }, new[] { map[11], map[12], map[16] });
+
 			Send(30, 14);
 			Send(24, 3);
 			Send(25, 4);

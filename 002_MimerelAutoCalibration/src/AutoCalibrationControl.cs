@@ -356,10 +356,13 @@ namespace Mimerel.AutoCalibration
                 coordinateSpaceMatrix.TransformPoints(pointsmap);
                 g.FillEllipse(Brushes.Red, pointsmap[0].X - 4, pointsmap[0].Y - 4, 8, 8);
             }
+            mapPen.Dispose();
+            g.Dispose();
         }
 
         /// <summary>
-        /// Only drops the buffer. Paint recreates it at the new size and recomputes the matrix.
+        /// Drops the buffer before the base handling raises Resize. Paint recreates it at the new
+        /// size and recomputes the matrix.
         /// </summary>
         protected override void OnResize(EventArgs e)
         {
@@ -369,6 +372,7 @@ namespace Mimerel.AutoCalibration
                 buffer = null;
                 this.Invalidate();
             }            
+            base.OnResize(e);
         }
 
         /// <summary> 
@@ -382,6 +386,10 @@ namespace Mimerel.AutoCalibration
                 {
                     components.Dispose();
                 }
+                if (buffer != null)
+                    buffer.Dispose();
+                coordinateSpaceMatrix.Dispose();
+                invertOfCoordinateSpaceMatrix.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -215,7 +215,7 @@ namespace Mimerel.AutoCalibration
             float returnValue = float.NaN;
             int sm = -1;
             int lm = -1;
-            for (int i = 0; i < table.Length - 2; i++)
+            for (int i = 0; i < table.Length - 1; i++)
             {
                 if (!float.IsNaN(table[i]) && !float.IsNaN(table[i + 1]))
                 {
