@@ -90,6 +90,10 @@ namespace Tests
 			}
 			byte[] map = F<Mimerel.AutoCalibration.AutoCalibrationControl>("autoCalibrationControl1").AutoCalibrationMap;
 			Assert.Equal(new byte[] { 108, 107, 107 }, new[] { map[11], map[12], map[16] });
+			// Over 17 ms the colour stays at full blue.
+			Send(3, 5600);
+			Send(6, 70);
+			Assert.Equal(Color.FromArgb(0, 0, 255), F<Grid>("grid1")[12, 12].Color);
 
 			Send(30, 14);
 			Send(24, 3);
@@ -111,6 +115,8 @@ namespace Tests
 			Assert.Equal("Running on LPG", F<Control>("lblFuelMode").Text);
 			Send(31, 2008); Send(32, 6); Send(33, 15);
 			Assert.Contains("2008", F<Form1.setParameters>("SetParameters").ProductionDate);
+			Send(32, 5); Send(33, 31);
+			Assert.StartsWith("31 ", F<Form1.setParameters>("SetParameters").ProductionDate);
 			Send(35, 1 << 6);
 			Assert.Equal(Form1.setParameters.InjectionSystem.Sequential, F<Form1.setParameters>("SetParameters").SEQUENTALINJECTON);
 			Send(22, 0);
@@ -182,6 +188,12 @@ namespace Tests
 				Func<Control, TextBox> shown = null;
 				shown = c => c as TextBox ?? c.Controls.Cast<Control>().Select(shown).FirstOrDefault(t => t != null);
 				Assert.Equal("True", shown(grid).Text);
+
+				// A map cell that holds no number ends the save as a failed one.
+				F<Control>("img_Loading").Visible = true;
+				F<Grid>("mapGrid")[9, 1].Value = "1O";
+				Assert.Contains("failed", string.Join("\n", Ui.Answering(DialogResult.OK, () => Ui.Call(form, "SaveRequests"))));
+				Assert.False(F<Control>("img_Loading").Visible);
 			}
 		}
 

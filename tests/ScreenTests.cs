@@ -116,6 +116,12 @@ namespace Tests
 			Assert.Equal("Save New Vehicle", F<Control>("btn_NewVehicle").Text);
 			Assert.Equal("Set1 (min. LPG temperature)", System.ComponentModel.TypeDescriptor.GetProperties(Parameters)["Set1"].DisplayName);
 			Assert.Equal("", Registry.CurrentUser.OpenSubKey(@"Software\Mimerel\Lang").GetValue("Cur"));
+
+			// A key with no language in it starts in Turkish and keeps that.
+			Registry.CurrentUser.OpenSubKey(@"Software\Mimerel\Lang", true).DeleteValue("Cur");
+			using (Form1 next = new Form1())
+				Assert.Equal("Yeni Araç Kaydet", Ui.Get<Control>(next, "btn_NewVehicle").Text);
+			Assert.Equal("tr-TR", Registry.CurrentUser.OpenSubKey(@"Software\Mimerel\Lang").GetValue("Cur"));
 		}
 
 		NewVehicle NewVehicleWith(string model, string type)
@@ -201,6 +207,12 @@ namespace Tests
 				Assert.Equal(saved, File.ReadAllBytes(path));
 				Ui.Answering(DialogResult.Yes, () => Ui.Call(dialog, "btn_Kaydet_Click", null, EventArgs.Empty));
 				Assert.NotEqual(saved, File.ReadAllBytes(path));
+
+				// A cell that holds no number stops the save and leaves the file as it was.
+				saved = File.ReadAllBytes(path);
+				Ui.Get<Grid>(dialog, "mapGrid")[2, 2].Value = "1O";
+				Ui.Answering(DialogResult.Yes, () => Assert.Throws<FormatException>(() => Ui.Call(dialog, "btn_Kaydet_Click", null, EventArgs.Empty)));
+				Assert.Equal(saved, File.ReadAllBytes(path));
 			}
 		}
 

@@ -802,7 +802,7 @@ namespace Mimerel
 			ultraTab22.TabPage = this.ultraTabPageControl25;
 			ultraTab22.Text = "Harita Parametreleri";
 			ultraTab20.TabPage = this.ultraTabPageControl4;
-			ultraTab20.Text = "Harita Parametreleri";
+			ultraTab20.Text = "Oto Kalibrasyon";
 			((Infragistics.Shared.KeyedSubObjectBase)(ultraTab19)).Key = "SetPars";
 			ultraTab19.TabPage = this.ultraTabPageControl26;
 			ultraTab19.Text = "Set Parametreleri";

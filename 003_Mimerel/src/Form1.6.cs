@@ -87,7 +87,7 @@ namespace Mimerel
 			this.hdrLPGTim8.Tabs[0].Text =   SR.GetString("C8S");
 			this.ultraTabControl20.Tabs[0].Text = SR.GetString("Injt");
 			this.ultraTabControl20.Tabs[1].Text = SR.GetString("MPars");
-			this.ultraTabControl20.Tabs[2].Text = SR.GetString("MPars");
+			this.ultraTabControl20.Tabs[2].Text = SR.GetString("AutoCalibration");
 			this.lblMapParameters.Text=SR.GetString("MPars");
 			this.ultraTabControl20.Tabs[3].Text =SR.GetString("Spars");
 			this.ultraTabControl20.Tabs[4].Text =SR.GetString("Service");
@@ -228,9 +228,9 @@ namespace Mimerel
 					break;
 
 				case "SaveECUMapSta2":
-					// Loop index i picks a grid2 column when i is 1 and a mapGrid row (i+1)
-					// otherwise, so grid2 only ever gets column 1 filled while mapGrid gets rows
-					// 1, 3, 4 through 10; mapGrid row 2 keeps its old values.
+					// Loop index i picks grid2's row 1 when i is 1 and mapGrid column i+1
+					// otherwise; grid2's change handler copies row 1 into mapGrid column 2, so
+					// every map cell gets the default.
 					for(int i = 0; i<10; i++)
 					{
 						if(i==1)

@@ -152,9 +152,8 @@ namespace Mimerel
 					// float and relies on that type.
 					grid1[irpm, impre].Value = AutoMapGasoline[irpm, impre, 0] / AutoMapGasoline[irpm, impre, 1];
 					// Color runs from green at 0 to blue at 17: green = (1 - v/17)*255, blue =
-					// v/17*255; e.g. v = 8.5 gives (0, 127, 127). Values above 17 or below 0 push
-					// a channel outside 0..255.
-					grid1[irpm, impre].Color = Color.FromArgb((int)0, (int)((1 - ((float)grid1[irpm, impre].Value / 17)) * 255), (int)(((float)grid1[irpm, impre].Value / 17) * 255));
+					// v/17*255; e.g. v = 8.5 gives (0, 127, 127). Values above 17 show as 17.
+					grid1[irpm, impre].Color = Color.FromArgb((int)0, (int)((1 - (Math.Min((float)grid1[irpm, impre].Value, 17f) / 17)) * 255), (int)((Math.Min((float)grid1[irpm, impre].Value, 17f) / 17) * 255));
 					// Column index minus one turns the grid position back into the zero-based
 					// pressure bucket.
 					autoCalibrationControl1.SetValues((float)grid1[irpm, impre].Value, (int)(impre - 1), mode);
@@ -173,6 +172,7 @@ namespace Mimerel
 					rk = Registry.CurrentUser.CreateSubKey("Software\\Mimerel\\Lang");
 				}
 				rk.SetValue("Cur", value);
+				rk.Close();
 			}
 			get
 			{
@@ -194,6 +194,7 @@ namespace Mimerel
 					rk.SetValue("Cur", "tr-TR");
 					CurLang = "tr-TR";
 				}
+				rk.Close();
 
 				return CurLang;
 			}
@@ -291,15 +292,23 @@ namespace Mimerel
 		private void SaveRequests()
 		{
 			// Settings go first as 3 x 8 values with index i*8+j (0..23), then map cells with
-			// index l*10+j (0..169). The first failed send stops the whole transfer.
+			// index l*10+j (0..169). The first failed send stops the whole transfer, and a map
+			// cell that holds no number ends it as a failed save.
 			for (int i = 0; i < 3; i++)
 				for (int j = 0; j < 8; j++)
 					if (false == Microsoft.Win32.Apis.SendMessage(serverHandle, 4368, (int)(i * 8 + j), SetInfo[i, j])) return;
 
-			for (int l = 0; l < 17; l++)
-				for (int j = 0; j < 10; j++)
-					if (!Microsoft.Win32.Apis.SendMessage(serverHandle, 4369, (int)(l * 10 + j), System.Convert.ToInt32(this.mapGrid[l + 1, j + 1].ToString())))
-						return;
+			try
+			{
+				for (int l = 0; l < 17; l++)
+					for (int j = 0; j < 10; j++)
+						if (!Microsoft.Win32.Apis.SendMessage(serverHandle, 4369, (int)(l * 10 + j), System.Convert.ToInt32(this.mapGrid[l + 1, j + 1].ToString())))
+							return;
+			}
+			catch (FormatException)
+			{
+				Invoke(new MethodInvoker(delegate { OnManagerValue(28, 0); }));
+			}
 
 		}
 
@@ -320,7 +329,7 @@ namespace Mimerel
 			if (prodMonth > 12)
 				return "";
 
-			if (prodDay > 30)
+			if (prodDay > 31)
 				return "";
 
 			if (prodYear < 2000)

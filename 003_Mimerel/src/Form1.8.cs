@@ -442,7 +442,10 @@ namespace Mimerel
 
 					if (File.Exists (logoFile))
 					{
+						System.Drawing.Image oldLogo = this.imgLogo.Image;
 						this.imgLogo.Image = System.Drawing.Image.FromFile (logoFile);
+						if (oldLogo != null)
+							oldLogo.Dispose();
 						this.imgLogo.Visible = true;
 					}
 		

@@ -376,25 +376,27 @@ namespace Mimerel
 				string fPath = Application.StartupPath + Path.DirectorySeparatorChar + "Vehicles" + Path.DirectorySeparatorChar + vInfo.Brand + 
 					(vInfo.Model != "" ? Path.DirectorySeparatorChar + vInfo.Model + Path.DirectorySeparatorChar :
 					Path.DirectorySeparatorChar.ToString()) + vInfo.Type + ".ecu";
-				// If the folder cannot be created, the save is abandoned without any message.
+				// If the folder cannot be created, the save is abandoned with the reason shown.
 				try
 				{
 					if (!Directory.Exists(Path.GetDirectoryName(fPath)))
 						Directory.CreateDirectory(Path.GetDirectoryName(fPath));
 				}
-				catch
+				catch (Exception ex)
 				{
+					MessageBox.Show(ex.Message, Shared.SR.GetString("ProgName"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					return;
 				}
-				// FileMode.Create below truncates an existing file, so the user is asked first and
-				// "No" keeps the old file.
+				// The file is built in memory and written whole at the end, replacing an existing
+				// one, so the user is asked first and "No" keeps the old file; a map cell that holds
+				// no number stops the save before the file is touched.
 				if (File.Exists(fPath))
 				{
 					if (MessageBox.Show(Shared.SR.GetString("CFRep"),Shared.SR.GetString("ProgName"),MessageBoxButtons.YesNo,
 						MessageBoxIcon.Question) == DialogResult.No)
 						return;
 				}
-				FileStream vehicleFile = new FileStream(fPath,FileMode.Create);
+				MemoryStream vehicleFile = new MemoryStream();
 				BinaryWriter er = new BinaryWriter((System.IO.Stream)vehicleFile);
 				// The save format begins with the int 2 and then writes fields in a fixed order;
 				// any reader has to consume them in exactly this order, so adding, removing or
@@ -427,6 +429,7 @@ namespace Mimerel
 				er.Write(Convert.ToByte(vInfo.EcuRunMode).ToString());
 				er.Write(Convert.ToByte(vInfo.UseCompansation).ToString());
 				er.Write(Convert.ToByte(vInfo.SEQUENTALINJECTON).ToString());
+				File.WriteAllBytes(fPath, vehicleFile.ToArray());
 				er.Close();
 				MessageBox.Show(Shared.SR.GetString("SaveSuccess"));
 			}

@@ -160,11 +160,10 @@ namespace Mimerel {
                     nCountProperties++;
                 }
 
-                // Any slots left over are filled with the Set1 descriptor, so each visible
-                // property missing from the list shows up as another Set1 row. With 25 visible
-                // properties and 21 listed, the last 4 rows are all Set1.
-                for(;nCountProperties<pdcArray.Length;nCountProperties++){
-                    pdcArray[nCountProperties] = pdcNormal["Set1"];
+                // Any slots left over take the visible properties missing from the list, in their
+                // default order.
+                foreach (PropertyDescriptor pd in pdcNormal){
+                    if(pd.IsBrowsable && Array.IndexOf(pdcArray, pd) < 0) pdcArray[nCountProperties++] = pd;
                 }                    
             
 
