@@ -210,9 +210,13 @@ namespace Tests
 			string ecu = Path.GetTempFileName(), engine = Path.GetTempFileName();
 			File.Delete(ecu);
 			File.WriteAllText(engine, "rpm=850\nvacuum=35\ngasoline_ms=3.0\n");
+			// On a Turkish machine whose language key holds no language yet.
+			using (RegistryKey lang = Registry.CurrentUser.OpenSubKey(@"Software\Mimerel\Lang", true))
+				lang.DeleteValue("Cur");
 			ProcessStartInfo start = new ProcessStartInfo("mono", "Manager.exe") { WorkingDirectory = dir, UseShellExecute = false };
 			start.EnvironmentVariables["ZCAN4USB_ECU"] = ecu;
 			start.EnvironmentVariables["ZCAN4USB_ENGINE"] = engine;
+			start.EnvironmentVariables["LANG"] = "tr_TR.UTF-8";
 			Process manager = Process.Start(start);
 			try
 			{

@@ -48,6 +48,7 @@ namespace Manager
                 lComReg.SetValue("Cur","tr-TR");
                 lang = "tr-TR";
             }
+            lComReg.Close();
             InitializeComponent();
             // The culture is set after InitializeComponent, so designer text is not localized by
             // this change.
@@ -665,7 +666,9 @@ namespace Manager
             int monoHandle = MonoScreenHandle();
             foreach (System.Diagnostics.Process p in pList)
             {
-                iHandle = (monoHandle != 0) ? monoHandle : p.MainWindowHandle.ToInt32();
+                // A process that exits during the search has no window to read and is skipped.
+                try { iHandle = (monoHandle != 0) ? monoHandle : p.MainWindowHandle.ToInt32(); }
+                catch (InvalidOperationException) { continue; }
                 System.Text.StringBuilder sb = new System.Text.StringBuilder(256);
                 if (GetWindowText(iHandle, sb, 256) > 0)  // Use text with length
                 {
@@ -955,7 +958,7 @@ namespace Manager
             {
                 this.processName = pName;
                 this.hwnd = hWnd;
-                if (pName.ToUpper() == "MIMERELVSGI") isVSGI7 = true;
+                if (pName.ToUpperInvariant() == "MIMERELVSGI") isVSGI7 = true;
             }
             public string ProcessName
             {

@@ -665,8 +665,9 @@ namespace MelsaNex
             {
                 get
                 {
-                    // This divides by zero when the period is 0, giving infinity or NaN. It is an
+                    // 0 while no period is known, like before the first status frame. It is an
                     // instance member, although everything it reads is static.
+                    if (InjectorPeriod == 0) return 0;
                     return GasolineInjector[0] / (float)InjectorPeriod;
                 }
             }
@@ -973,15 +974,15 @@ namespace MelsaNex
                 }
                 ClearCANBuffer();
                 int trial = 0;
-                // The closing 0x96,0x03 command is retried up to 10 times. Success means fewer
-                // than 10 tries were used, so a success on exactly the tenth try is still reported
-                // as a failure.
+                // The closing 0x96,0x03 command is retried up to 10 times, and the save succeeds
+                // when one of them was sent.
+                bool closed;
                 do
                 {
                     trial++;
                 }
-                while (!(SendCommandECU(0x96, 0x03)) && trial < 10);
-                return (trial < 10);
+                while (!(closed = SendCommandECU(0x96, 0x03)) && trial < 10);
+                return closed;
             }
             #endregion Map parameters
             #region Set Parameters
@@ -1049,9 +1050,8 @@ namespace MelsaNex
                 {
                     byte nInByte = 0x06;
                     byte nInByte1 = 0x00;
-                    // The result of the first receive setup is overwritten, so only the second
-                    // call, with 0x16, decides the outcome.
-                    nRet = ZCANUSB.RecCANMess(0, 0, nInByte1, nInByte);
+                    // Both receive setups, with 0x06 and then 0x16, must succeed.
+                    if ((nRet = ZCANUSB.RecCANMess(0, 0, nInByte1, nInByte)) != 1) return false;
                     nInByte = 0x16;
                     return (ZCANUSB.RecCANMess(0, 0, nInByte1, nInByte) == 1);
                 }
@@ -1064,14 +1064,15 @@ namespace MelsaNex
             {
                 Int16 nRet;
                 int tryCount = 0;
+                Int16 left;
                 do
                 {
                     nRet = (short)ZCANUSB.ClearCANMess(0, 0);
                     System.Windows.Forms.Application.DoEvents();
                     tryCount++;
                 }
-                while ((tryCount < 10) && (ZCANUSB.GetNumCANMess(0, 0)) != 0);
-                return (tryCount < 10);
+                while ((left = ZCANUSB.GetNumCANMess(0, 0)) != 0 && (tryCount < 10));
+                return (left == 0);
             }
             /// <summary>
             /// ECU'ya 3 ve 8 Komutu gönderir.Bu Fonksiyonla komut göndermek BüyükGüvenlik Zafiyeti doğurur halk arasında,CAN protokolüne uygun cihaz ise anlamlı cevap vermek zorundadır.
