@@ -207,6 +207,11 @@ namespace Mimerel.AutoCalibration
 
         private void RecalculateMatrix()
         {
+            if (coordinateSpaceMatrix != null)
+            {
+                coordinateSpaceMatrix.Dispose();
+                invertOfCoordinateSpaceMatrix.Dispose();
+            }
             coordinateSpaceMatrix = new Matrix(1f, 0f, 0f, -1f, 0f, 0f);
             // Top of the chart in y units: the largest byte at the current Set2, plus 17 for the
             // diagonal when totals are drawn, plus a margin of 2. Example: Set2 5 gives 1275 / 100
