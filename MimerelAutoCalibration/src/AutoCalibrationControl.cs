@@ -223,7 +223,7 @@ namespace Mimerel.AutoCalibration
             // the left edge and y = 0 one unit above the bottom, with y flipped to grow upward.
             coordinateSpaceMatrix.Translate(1f, -maxheight + 1);
 			
-            invertOfCoordinateSpaceMatrix = coordinateSpaceMatrix.Clone() as Matrix;
+            invertOfCoordinateSpaceMatrix = coordinateSpaceMatrix.Clone();
             invertOfCoordinateSpaceMatrix.Invert();
         }
 
@@ -300,15 +300,15 @@ namespace Mimerel.AutoCalibration
             tdescription[0].Y = maxheight-2;
             coordinateSpaceMatrix.TransformPoints(tdescription);
             string Set2status = String.Format(" Set2={0}", Set2);
-            g.DrawString("t(ms)", this.Font, Brushes.Black, tdescription[0].X - g.MeasureString("t(ms)".ToString(), this.Font).Width / 2, tdescription[0].Y - g.MeasureString("t(ms)".ToString(), this.Font).Height);
-            g.DrawString(Set2status, this.Font, Brushes.Red, tdescription[0].X + g.MeasureString("t(ms)".ToString(), this.Font).Width / 2, tdescription[0].Y - g.MeasureString("t(ms)".ToString(), this.Font).Height);
+            g.DrawString("t(ms)", this.Font, Brushes.Black, tdescription[0].X - g.MeasureString("t(ms)", this.Font).Width / 2, tdescription[0].Y - g.MeasureString("t(ms)", this.Font).Height);
+            g.DrawString(Set2status, this.Font, Brushes.Red, tdescription[0].X + g.MeasureString("t(ms)", this.Font).Width / 2, tdescription[0].Y - g.MeasureString("t(ms)", this.Font).Height);
 
             //axis description
 
             tdescription[0].X = 18;
             tdescription[0].Y = 0;
             coordinateSpaceMatrix.TransformPoints(tdescription);            
-            g.DrawString("t(ms)", this.Font, Brushes.Black, tdescription[0].X, tdescription[0].Y - g.MeasureString("t(ms)".ToString(), this.Font).Height / 2);
+            g.DrawString("t(ms)", this.Font, Brushes.Black, tdescription[0].X, tdescription[0].Y - g.MeasureString("t(ms)", this.Font).Height / 2);
 
             Pen mapPen = new Pen(Color.SkyBlue, 2);
             PointF[] pointsmap = new PointF[2];
@@ -317,13 +317,9 @@ namespace Mimerel.AutoCalibration
             // marks zero addition.
             if (!drawOnlyAdditions)
             {
-                PointF[] eeemap = new PointF[2];
-                PointF eee1 = new PointF(1, 1);
-                PointF eee2 = new PointF(17, 17);
-                eeemap[0] = eee1;
-                eeemap[1] = eee2;
-                coordinateSpaceMatrix.TransformPoints(eeemap);
-                g.DrawLines(Pens.Black, eeemap);
+                PointF[] diagonal = new PointF[] { new PointF(1, 1), new PointF(17, 17) };
+                coordinateSpaceMatrix.TransformPoints(diagonal);
+                g.DrawLines(Pens.Black, diagonal);
             }
 
             for (int i = 1; i < 17; i++)
@@ -331,10 +327,10 @@ namespace Mimerel.AutoCalibration
                 pointsmap[0].X = i;
                 // byte * Set2 / 100 * 0.256 undoes CalcMatrixValue's / 256 * 100 up to a factor of
                 // 1000, so the height is the time difference on the axis scale.
-                pointsmap[0].Y = (drawOnlyAdditions ? 0 : i) + AutoCalibrationMap[i - 1] *(float) Set2 / 100f * 0.256f;
+                pointsmap[0].Y = (drawOnlyAdditions ? 0 : i) + AutoCalibrationMap[i - 1] * Set2 / 100f * 0.256f;
 
                 pointsmap[1].X = i + 1;
-                pointsmap[1].Y = (drawOnlyAdditions ? 0 : i+1) + AutoCalibrationMap[i] * (float)Set2 / 100f * 0.256f;
+                pointsmap[1].Y = (drawOnlyAdditions ? 0 : i+1) + AutoCalibrationMap[i] * Set2 / 100f * 0.256f;
 
                 // TransformPoints overwrites the array with pixels, which is why both points are
                 // reassigned on each pass.
@@ -346,7 +342,7 @@ namespace Mimerel.AutoCalibration
             for (int i = 1; i < 18; i++)
             {
                 pointsmap[0].X = i;
-                pointsmap[0].Y = (drawOnlyAdditions ? 0 : i) +  AutoCalibrationMap[i - 1] * (float)Set2 / 100f * 0.256f;
+                pointsmap[0].Y = (drawOnlyAdditions ? 0 : i) +  AutoCalibrationMap[i - 1] * Set2 / 100f * 0.256f;
 
                 coordinateSpaceMatrix.TransformPoints(pointsmap);
                 g.FillEllipse(Brushes.Black, pointsmap[0].X - 4, pointsmap[0].Y - 4, 8, 8);
@@ -373,7 +369,7 @@ namespace Mimerel.AutoCalibration
         {
             if (buffer != null)
             {
-                buffer.Dispose(); ;
+                buffer.Dispose();
                 buffer = null;
                 this.Invalidate();
             }            
@@ -409,12 +405,12 @@ namespace Mimerel.AutoCalibration
             this.BackColor = System.Drawing.SystemColors.Control;
             this.Name = "AutoCalibrationControl";
             this.Size = new System.Drawing.Size(616, 400);
-            this.Load += new System.EventHandler(this.UserControl1_Load);
-            this.Paint += new PaintEventHandler(UserControl1_Paint);
+            this.Load += new System.EventHandler(this.AutoCalibrationControl_Load);
+            this.Paint += new PaintEventHandler(AutoCalibrationControl_Paint);
         }
         #endregion
 
-        private void UserControl1_Load(object sender, EventArgs e)
+        private void AutoCalibrationControl_Load(object sender, EventArgs e)
         {
             
         }
@@ -432,7 +428,7 @@ namespace Mimerel.AutoCalibration
         /// <summary>
         /// Builds the buffer lazily, which is also how every dropped buffer gets rebuilt.
         /// </summary>
-        private void UserControl1_Paint(object sender, PaintEventArgs e)
+        private void AutoCalibrationControl_Paint(object sender, PaintEventArgs e)
         {
             if (buffer == null)
             {

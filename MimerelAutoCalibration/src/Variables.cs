@@ -151,8 +151,7 @@ namespace Mimerel.AutoCalibration
         private ushort CalcStateParameter(ushort gasolineInjectionTime, byte diff_press, bool useinterpolation, bool useinjectordeadtime ,bool usepressurecompensation)
         {
 
-            ushort result = 0;
-            byte mapElement = (byte)(gasolineInjectionTime / (UInt16)1000);
+            byte mapElement = (byte)(gasolineInjectionTime / 1000);
             // Times of 17000 and above all use the last step.
             if (mapElement > 16 )
                 mapElement = 16;
@@ -197,8 +196,7 @@ namespace Mimerel.AutoCalibration
             
 
             // Fractions are truncated.
-            result = (UInt16)utCompensated;
-            return result;
+            return (UInt16)utCompensated;
         }
 
 
@@ -245,7 +243,7 @@ namespace Mimerel.AutoCalibration
         /// linearly. With the same table, 25 gives 3 + 5 / 10 * 2 = 4. The result is NaN if either
         /// end of the segment is NaN.
         /// </summary>
-        private float fingInj4Map(float mapValue, ref float[] table)
+        private float findInj4Map(float mapValue, ref float[] table)
         {
             int sm=-1;
             int lm = -1;
@@ -391,7 +389,7 @@ namespace Mimerel.AutoCalibration
                 // read the expected time there from lpglpgValuesversMap. Steps outside the
                 // measured range stay NaN.
                 float gasinjectiontime = findMap4Inj(i, ref gasgasValuesversMap);
-                float expectedgasinjectiontime = fingInj4Map(gasinjectiontime, ref lpglpgValuesversMap);
+                float expectedgasinjectiontime = findInj4Map(gasinjectiontime, ref lpglpgValuesversMap);
                 automapsOri[i] = CalcMatrixValue(i * 1000, expectedgasinjectiontime * 1000);
             } 
 
