@@ -29,134 +29,134 @@ namespace Mimerel {
                 nCountProperties=0;
 
                 // Reorder the properties:  
-                PropertyDescriptor myPropertyBrand = pdcNormal["Brand"];
+                PropertyDescriptor myProperty = pdcNormal["Brand"];
                 // Each listed name must exist on the value's type. The indexer yields null for an
                 // unknown name, and reading IsBrowsable would then throw. A hidden property is
                 // skipped, and the next one moves up a slot.
-                if(myPropertyBrand.IsBrowsable){
-                    pdcArray[nCountProperties] = myPropertyBrand;
+                if(myProperty.IsBrowsable){
+                    pdcArray[nCountProperties] = myProperty;
                     nCountProperties++;
                 }
 
-                myPropertyBrand = pdcNormal["Model"];
-                if(myPropertyBrand.IsBrowsable){
-                    pdcArray[nCountProperties] = myPropertyBrand;
+                myProperty = pdcNormal["Model"];
+                if(myProperty.IsBrowsable){
+                    pdcArray[nCountProperties] = myProperty;
                     nCountProperties++;
                 }
 
-                myPropertyBrand = pdcNormal["Type"];
-                if(myPropertyBrand.IsBrowsable){
-                    pdcArray[nCountProperties] = myPropertyBrand;
+                myProperty = pdcNormal["Type"];
+                if(myProperty.IsBrowsable){
+                    pdcArray[nCountProperties] = myProperty;
                     nCountProperties++;
                 }
 
-                myPropertyBrand = pdcNormal["Year"];
-                if(myPropertyBrand.IsBrowsable){
-                    pdcArray[nCountProperties] = myPropertyBrand;
+                myProperty = pdcNormal["Year"];
+                if(myProperty.IsBrowsable){
+                    pdcArray[nCountProperties] = myProperty;
                     nCountProperties++;
                 }
 
-                myPropertyBrand = pdcNormal["HorsePower"];
-                if(myPropertyBrand.IsBrowsable){
-                    pdcArray[nCountProperties] = myPropertyBrand;
+                myProperty = pdcNormal["HorsePower"];
+                if(myProperty.IsBrowsable){
+                    pdcArray[nCountProperties] = myProperty;
                     nCountProperties++;
                 }
 
-                myPropertyBrand = pdcNormal["MotorVolume"];
-                if(myPropertyBrand.IsBrowsable){
-                    pdcArray[nCountProperties] = myPropertyBrand;
+                myProperty = pdcNormal["MotorVolume"];
+                if(myProperty.IsBrowsable){
+                    pdcArray[nCountProperties] = myProperty;
                     nCountProperties++;
                 }
 
                 // The controller settings follow the vehicle fields in this fixed order.
                 // Reordering these blocks changes the order of rows in the grid.
-                myPropertyBrand = pdcNormal["Set1"];
-                if(myPropertyBrand.IsBrowsable){
-                    pdcArray[nCountProperties] = myPropertyBrand;
+                myProperty = pdcNormal["Set1"];
+                if(myProperty.IsBrowsable){
+                    pdcArray[nCountProperties] = myProperty;
                     nCountProperties++;
                 }
 
-                myPropertyBrand = pdcNormal["Set2"];
-                if(myPropertyBrand.IsBrowsable){
-                    pdcArray[nCountProperties] = myPropertyBrand;
+                myProperty = pdcNormal["Set2"];
+                if(myProperty.IsBrowsable){
+                    pdcArray[nCountProperties] = myProperty;
                     nCountProperties++;
                 }
 
-                myPropertyBrand = pdcNormal["Set3"];
-                if(myPropertyBrand.IsBrowsable){
-                    pdcArray[nCountProperties] = myPropertyBrand;
+                myProperty = pdcNormal["Set3"];
+                if(myProperty.IsBrowsable){
+                    pdcArray[nCountProperties] = myProperty;
                     nCountProperties++;
                 }
                 
-                myPropertyBrand = pdcNormal["Set4"];
-                if(myPropertyBrand.IsBrowsable){
-                    pdcArray[nCountProperties] = myPropertyBrand;
+                myProperty = pdcNormal["Set4"];
+                if(myProperty.IsBrowsable){
+                    pdcArray[nCountProperties] = myProperty;
                     nCountProperties++;
                 }
 
-                myPropertyBrand = pdcNormal["Set5"];
-                if(myPropertyBrand.IsBrowsable){
-                    pdcArray[nCountProperties] = myPropertyBrand;
+                myProperty = pdcNormal["Set5"];
+                if(myProperty.IsBrowsable){
+                    pdcArray[nCountProperties] = myProperty;
                     nCountProperties++;
                 }
 
-                myPropertyBrand = pdcNormal["Lev"];
-                if(myPropertyBrand.IsBrowsable){
-                    pdcArray[nCountProperties] = myPropertyBrand;
+                myProperty = pdcNormal["Lev"];
+                if(myProperty.IsBrowsable){
+                    pdcArray[nCountProperties] = myProperty;
                     nCountProperties++;
                 }
 
-                myPropertyBrand = pdcNormal["MapCompensationConst"];
-                if(myPropertyBrand.IsBrowsable){
-                    pdcArray[nCountProperties] = myPropertyBrand;
+                myProperty = pdcNormal["MapCompensationConst"];
+                if(myProperty.IsBrowsable){
+                    pdcArray[nCountProperties] = myProperty;
                     nCountProperties++;
                 }
 
-                myPropertyBrand = pdcNormal["CylinderCount"];
-                if(myPropertyBrand.IsBrowsable){
-                    pdcArray[nCountProperties] = myPropertyBrand;
+                myProperty = pdcNormal["CylinderCount"];
+                if(myProperty.IsBrowsable){
+                    pdcArray[nCountProperties] = myProperty;
                     nCountProperties++;
                 }
 
-                myPropertyBrand = pdcNormal["ProductionDate"];
-                if(myPropertyBrand.IsBrowsable){
-                    pdcArray[nCountProperties] = myPropertyBrand;
+                myProperty = pdcNormal["ProductionDate"];
+                if(myProperty.IsBrowsable){
+                    pdcArray[nCountProperties] = myProperty;
                     nCountProperties++;
                 }
 
-                myPropertyBrand = pdcNormal["UseCompansation"];
-                if(myPropertyBrand.IsBrowsable){
-                    pdcArray[nCountProperties] = myPropertyBrand;
+                myProperty = pdcNormal["UseCompansation"];
+                if(myProperty.IsBrowsable){
+                    pdcArray[nCountProperties] = myProperty;
                     nCountProperties++;
                 }
 
-                myPropertyBrand = pdcNormal["CHGOVERWITHRPM"];
-                if(myPropertyBrand.IsBrowsable){
-                    pdcArray[nCountProperties] = myPropertyBrand;
+                myProperty = pdcNormal["CHGOVERWITHRPM"];
+                if(myProperty.IsBrowsable){
+                    pdcArray[nCountProperties] = myProperty;
                     nCountProperties++;
                 }
 
-                myPropertyBrand = pdcNormal["SEQUENTALINJECTON"];
-                if(myPropertyBrand.IsBrowsable){
-                    pdcArray[nCountProperties] = myPropertyBrand;
+                myProperty = pdcNormal["SEQUENTALINJECTON"];
+                if(myProperty.IsBrowsable){
+                    pdcArray[nCountProperties] = myProperty;
                     nCountProperties++;
                 }
 
-                myPropertyBrand = pdcNormal["centerDiffPress"];
-                if(myPropertyBrand.IsBrowsable){
-                    pdcArray[nCountProperties] = myPropertyBrand;
+                myProperty = pdcNormal["centerDiffPress"];
+                if(myProperty.IsBrowsable){
+                    pdcArray[nCountProperties] = myProperty;
                     nCountProperties++;
                 }
 
-                myPropertyBrand = pdcNormal["EcuRunMode"];
-                if(myPropertyBrand.IsBrowsable){
-                    pdcArray[nCountProperties] = myPropertyBrand;
+                myProperty = pdcNormal["EcuRunMode"];
+                if(myProperty.IsBrowsable){
+                    pdcArray[nCountProperties] = myProperty;
                     nCountProperties++;
                 }
 
-                myPropertyBrand = pdcNormal["FULLPERIODSHIFT"];
-                if(myPropertyBrand.IsBrowsable){
-                    pdcArray[nCountProperties] = myPropertyBrand;
+                myProperty = pdcNormal["FULLPERIODSHIFT"];
+                if(myProperty.IsBrowsable){
+                    pdcArray[nCountProperties] = myProperty;
                     nCountProperties++;
                 }
 

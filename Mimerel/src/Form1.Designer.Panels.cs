@@ -25,7 +25,7 @@ namespace Mimerel {
         /// Builds gauges, status bar, toolbars and tabs; panels are added fill-first because
         /// WinForms docks the last-added control first.
         /// </summary>
-        private void InitializeComponentPart4() {
+        private void InitializePanels() {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
             Infragistics.Win.Appearance appearance25 = new Infragistics.Win.Appearance();
             Dundas.Gauges.WinControl.CircularGauge circularGauge1 = new Dundas.Gauges.WinControl.CircularGauge();

@@ -349,17 +349,17 @@ namespace Mimerel
 				case "Chg":
 
 					// A serverHandle of -1 means there is no server window, so nothing is sent. In
-					// gasoline mode 22 is sent; in LPG or changing-to-LPG mode 0 is sent.
+					// gasoline mode LPG is asked for; in LPG or changing-to-LPG mode gasoline.
 					if(serverHandle!= -1)
 					{
 						if(this.FuelMode == Fuel_Mode.Gasoline)
 						{
-							if(Apis.SendMessage(serverHandle , 4370, 0, 22))
+							if(Apis.SendMessage(serverHandle , 4370, 0, (int)Fuel_Mode.Lpg))
 								break;
 						}
 						else if(this.FuelMode == Fuel_Mode.Lpg || this.FuelMode == Fuel_Mode.ChangingToLpg)
 						{
-							if(Apis.SendMessage(serverHandle , 4370, 0, 0))
+							if(Apis.SendMessage(serverHandle , 4370, 0, (int)Fuel_Mode.Gasoline))
 								break;
 						}
 
@@ -593,10 +593,9 @@ namespace Mimerel
 			// Builds an MS Access ODBC string from the Data Source and Initial Catalog parts of an
 			// OLE DB string; a part that is absent comes through as null and format leaves it
 			// empty.
-			string Answer = string.Format("MaxBufferSize=2048;FIL=MS Access;DSN={0};PageTimeout=5;UID=admin;DBQ={1};DriverId=25"
+			return string.Format("MaxBufferSize=2048;FIL=MS Access;DSN={0};PageTimeout=5;UID=admin;DBQ={1};DriverId=25"
 				, GetConnectionStringElement(ConnectionString, "Data Source=")
 				, GetConnectionStringElement(ConnectionString, "Initial Catalog="));
-			return Answer;
 		}
 
 

@@ -19,19 +19,19 @@ namespace Mimerel
 		/// All injector stop buttons and Run All share btnStop1_Click; their Tag (1-8, 9)
 		/// distinguishes them.
 		/// </summary>
-		private void InitializeComponentPart3()
+		private void InitializeTabs()
 		{
 			#region UltraEditors Editors init.
-			Infragistics.Win.UltraWinEditors.EditorButton appearance128 = new Infragistics.Win.UltraWinEditors.EditorButton("DecLin");
-			Infragistics.Win.UltraWinEditors.EditorButton appearance129 = new Infragistics.Win.UltraWinEditors.EditorButton("DecPer");
-			Infragistics.Win.UltraWinEditors.EditorButton appearance130 = new Infragistics.Win.UltraWinEditors.EditorButton("IncPer");
-			Infragistics.Win.UltraWinEditors.EditorButton appearance131 = new Infragistics.Win.UltraWinEditors.EditorButton("IncLin");
+			Infragistics.Win.UltraWinEditors.EditorButton editorButton1 = new Infragistics.Win.UltraWinEditors.EditorButton("DecLin");
+			Infragistics.Win.UltraWinEditors.EditorButton editorButton2 = new Infragistics.Win.UltraWinEditors.EditorButton("DecPer");
+			Infragistics.Win.UltraWinEditors.EditorButton editorButton3 = new Infragistics.Win.UltraWinEditors.EditorButton("IncPer");
+			Infragistics.Win.UltraWinEditors.EditorButton editorButton4 = new Infragistics.Win.UltraWinEditors.EditorButton("IncLin");
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
 			Infragistics.Win.Appearance appearance112 = new Infragistics.Win.Appearance();
-			Infragistics.Win.UltraWinEditors.EditorButton appearance113 = new Infragistics.Win.UltraWinEditors.EditorButton("DecLin");
-			Infragistics.Win.UltraWinEditors.EditorButton appearance114 = new Infragistics.Win.UltraWinEditors.EditorButton("DecPer");
-			Infragistics.Win.UltraWinEditors.EditorButton appearance115 = new Infragistics.Win.UltraWinEditors.EditorButton("IncPer");
-			Infragistics.Win.UltraWinEditors.EditorButton appearance116 = new Infragistics.Win.UltraWinEditors.EditorButton("IncLin");
+			Infragistics.Win.UltraWinEditors.EditorButton editorButton5 = new Infragistics.Win.UltraWinEditors.EditorButton("DecLin");
+			Infragistics.Win.UltraWinEditors.EditorButton editorButton6 = new Infragistics.Win.UltraWinEditors.EditorButton("DecPer");
+			Infragistics.Win.UltraWinEditors.EditorButton editorButton7 = new Infragistics.Win.UltraWinEditors.EditorButton("IncPer");
+			Infragistics.Win.UltraWinEditors.EditorButton editorButton8 = new Infragistics.Win.UltraWinEditors.EditorButton("IncLin");
 			Dundas.Gauges.WinControl.NumericIndicator numericIndicator12 = new Dundas.Gauges.WinControl.NumericIndicator();
 			Dundas.Gauges.WinControl.InputValue inputValue12 = new Dundas.Gauges.WinControl.InputValue();
 			Dundas.Gauges.WinControl.NumericIndicator numericIndicator13 = new Dundas.Gauges.WinControl.NumericIndicator();
@@ -60,18 +60,18 @@ namespace Mimerel
 			Infragistics.Win.UltraWinTabControl.UltraTab ultraTab23 = new Infragistics.Win.UltraWinTabControl.UltraTab();
 			Infragistics.Win.Appearance appearance120 = new Infragistics.Win.Appearance();
 			Infragistics.Win.Appearance appearance111 = new Infragistics.Win.Appearance();
-			((Infragistics.Shared.KeyedSubObjectBase)(appearance128)).Key = "DecLin";
-			appearance128.Text = "Eksilt Linear";
-			((Infragistics.Shared.KeyedSubObjectBase)(appearance129)).Key = "DecPer";
-			appearance129.Text = "Eksilt Yuzde";
-			ultraMaskedEdit1.ButtonsLeft.Add((Infragistics.Win.UltraWinEditors.EditorButtonBase)(appearance128));
-			ultraMaskedEdit1.ButtonsLeft.Add((Infragistics.Win.UltraWinEditors.EditorButtonBase)(appearance129));
-			((Infragistics.Shared.KeyedSubObjectBase)(appearance130)).Key = "IncPer";
-			appearance130.Text = "Arttir Yuzde";
-			((Infragistics.Shared.KeyedSubObjectBase)(appearance131)).Key = "IncLin";
-			appearance131.Text = "Arttir Linear";
-			ultraMaskedEdit1.ButtonsRight.Add((Infragistics.Win.UltraWinEditors.EditorButtonBase)(appearance130));
-			ultraMaskedEdit1.ButtonsRight.Add((Infragistics.Win.UltraWinEditors.EditorButtonBase)(appearance131));
+			((Infragistics.Shared.KeyedSubObjectBase)(editorButton1)).Key = "DecLin";
+			editorButton1.Text = "Eksilt Linear";
+			((Infragistics.Shared.KeyedSubObjectBase)(editorButton2)).Key = "DecPer";
+			editorButton2.Text = "Eksilt Yuzde";
+			ultraMaskedEdit1.ButtonsLeft.Add((Infragistics.Win.UltraWinEditors.EditorButtonBase)(editorButton1));
+			ultraMaskedEdit1.ButtonsLeft.Add((Infragistics.Win.UltraWinEditors.EditorButtonBase)(editorButton2));
+			((Infragistics.Shared.KeyedSubObjectBase)(editorButton3)).Key = "IncPer";
+			editorButton3.Text = "Arttir Yuzde";
+			((Infragistics.Shared.KeyedSubObjectBase)(editorButton4)).Key = "IncLin";
+			editorButton4.Text = "Arttir Linear";
+			ultraMaskedEdit1.ButtonsRight.Add((Infragistics.Win.UltraWinEditors.EditorButtonBase)(editorButton3));
+			ultraMaskedEdit1.ButtonsRight.Add((Infragistics.Win.UltraWinEditors.EditorButtonBase)(editorButton4));
 			ultraMaskedEdit1.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2000;
 			ultraMaskedEdit1.Dock = System.Windows.Forms.DockStyle.Bottom;
 			ultraMaskedEdit1.EditAs = Infragistics.Win.UltraWinMaskedEdit.EditAsType.Double;
@@ -224,18 +224,18 @@ namespace Mimerel
 			// 
 			appearance112.TextHAlign = Infragistics.Win.HAlign.Center;
 			this.ultraMaskedEdit2.Appearance = appearance112;
-			((Infragistics.Shared.KeyedSubObjectBase)(appearance113)).Key = "DecLin";
-			appearance113.Text = "Eksilt Linear";
-			((Infragistics.Shared.KeyedSubObjectBase)(appearance114)).Key = "DecPer";
-			appearance114.Text = "Eksilt Yuzde";
-			this.ultraMaskedEdit2.ButtonsLeft.Add((Infragistics.Win.UltraWinEditors.EditorButtonBase)(appearance113));
-			this.ultraMaskedEdit2.ButtonsLeft.Add((Infragistics.Win.UltraWinEditors.EditorButtonBase)(appearance114));
-			((Infragistics.Shared.KeyedSubObjectBase)(appearance115)).Key = "IncPer";
-			appearance115.Text = "Arttir Yuzde";
-			((Infragistics.Shared.KeyedSubObjectBase)(appearance116)).Key = "IncLin";
-			appearance116.Text = "Arttir Linear";
-			this.ultraMaskedEdit2.ButtonsRight.Add((Infragistics.Win.UltraWinEditors.EditorButtonBase)(appearance115));
-			this.ultraMaskedEdit2.ButtonsRight.Add((Infragistics.Win.UltraWinEditors.EditorButtonBase)(appearance116));
+			((Infragistics.Shared.KeyedSubObjectBase)(editorButton5)).Key = "DecLin";
+			editorButton5.Text = "Eksilt Linear";
+			((Infragistics.Shared.KeyedSubObjectBase)(editorButton6)).Key = "DecPer";
+			editorButton6.Text = "Eksilt Yuzde";
+			this.ultraMaskedEdit2.ButtonsLeft.Add((Infragistics.Win.UltraWinEditors.EditorButtonBase)(editorButton5));
+			this.ultraMaskedEdit2.ButtonsLeft.Add((Infragistics.Win.UltraWinEditors.EditorButtonBase)(editorButton6));
+			((Infragistics.Shared.KeyedSubObjectBase)(editorButton7)).Key = "IncPer";
+			editorButton7.Text = "Arttir Yuzde";
+			((Infragistics.Shared.KeyedSubObjectBase)(editorButton8)).Key = "IncLin";
+			editorButton8.Text = "Arttir Linear";
+			this.ultraMaskedEdit2.ButtonsRight.Add((Infragistics.Win.UltraWinEditors.EditorButtonBase)(editorButton7));
+			this.ultraMaskedEdit2.ButtonsRight.Add((Infragistics.Win.UltraWinEditors.EditorButtonBase)(editorButton8));
 			this.ultraMaskedEdit2.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.OfficeXP;
 			this.ultraMaskedEdit2.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this.ultraMaskedEdit2.EditAs = Infragistics.Win.UltraWinMaskedEdit.EditAsType.Double;

@@ -320,7 +320,7 @@ namespace Mimerel
 			SourceGrid2.DataModels.EditorTextBox editor = new SourceGrid2.DataModels.EditorTextBox(typeof(string));
 			// 18 rows and 11 columns: row 0 and column 0 are headers, leaving a 17 by 10 block of
 			// data cells starting at 0.
-			mapGrid.Redim(int.Parse("18"), int.Parse("11"));
+			mapGrid.Redim(18, 11);
 			foreach (SourceGrid2.ColumnInfo colInfo in mapGrid.Columns)
 				colInfo.Width = 50;
 			foreach (SourceGrid2.RowInfo rowInfo in mapGrid.Rows)
@@ -397,40 +397,40 @@ namespace Mimerel
 						return;
 				}
 				MemoryStream vehicleFile = new MemoryStream();
-				BinaryWriter er = new BinaryWriter((System.IO.Stream)vehicleFile);
+				BinaryWriter writer = new BinaryWriter(vehicleFile);
 				// The save format begins with the int 2 and then writes fields in a fixed order;
 				// any reader has to consume them in exactly this order, so adding, removing or
 				// reordering a write changes the file layout.
-				er.Write(2);
-				er.Write(vInfo.Brand);
-				er.Write(vInfo.Model);
-				er.Write(vInfo.Type);
-				er.Write(vInfo.Year.ToString());
-				er.Write(vInfo.MotorVolume.ToString());
-				er.Write(vInfo.HorsePower.ToString());
-				er.Write(vInfo.Set1.ToString());
-				er.Write(vInfo.Set2.ToString());
-				er.Write(vInfo.Set3.ToString());
+				writer.Write(2);
+				writer.Write(vInfo.Brand);
+				writer.Write(vInfo.Model);
+				writer.Write(vInfo.Type);
+				writer.Write(vInfo.Year.ToString());
+				writer.Write(vInfo.MotorVolume.ToString());
+				writer.Write(vInfo.HorsePower.ToString());
+				writer.Write(vInfo.Set1.ToString());
+				writer.Write(vInfo.Set2.ToString());
+				writer.Write(vInfo.Set3.ToString());
 				// Set4 and Lev are cast to byte first, so their numeric value is written as text
 				// rather than an enum name.
-				er.Write(((byte)vInfo.Set4).ToString());
-				er.Write(((byte)vInfo.Lev).ToString());
-				er.Write(vInfo.MapCompensationConst.ToString());
-				er.Write((int)vInfo.CylinderCount);
+				writer.Write(((byte)vInfo.Set4).ToString());
+				writer.Write(((byte)vInfo.Lev).ToString());
+				writer.Write(vInfo.MapCompensationConst.ToString());
+				writer.Write((int)vInfo.CylinderCount);
 				// Writes the 17 by 10 data block row by row, skipping row 0 and column 0 because
 				// they hold headers; the bounds must match the Redim(18, 11) in InitMapGridMatrix.
 				for (int r = 1; r < 18; r++)
 				{
 					for (int c = 1; c < 11; c++)
-						er.Write(Convert.ToInt32(mapGrid[r,c].Value));
+						writer.Write(Convert.ToInt32(mapGrid[r,c].Value));
 				}
 				// These fields come after the map block, so they sit at the end of the file.
-				er.Write(vInfo.centerDiffPress.ToString());
-				er.Write(Convert.ToByte(vInfo.EcuRunMode).ToString());
-				er.Write(Convert.ToByte(vInfo.UseCompansation).ToString());
-				er.Write(Convert.ToByte(vInfo.SEQUENTALINJECTON).ToString());
+				writer.Write(vInfo.centerDiffPress.ToString());
+				writer.Write(Convert.ToByte(vInfo.EcuRunMode).ToString());
+				writer.Write(Convert.ToByte(vInfo.UseCompansation).ToString());
+				writer.Write(Convert.ToByte(vInfo.SEQUENTALINJECTON).ToString());
 				File.WriteAllBytes(fPath, vehicleFile.ToArray());
-				er.Close();
+				writer.Close();
 				MessageBox.Show(Shared.SR.GetString("SaveSuccess"));
 			}
 			else

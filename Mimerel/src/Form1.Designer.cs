@@ -17,8 +17,8 @@ namespace Mimerel
 	public partial class Form1 : System.Windows.Forms.Form
 	{
 		/// <summary>
-		/// Suspends layout and starts gauge initialisation, then finishes setup through the four
-		/// Part methods, in order.
+		/// Suspends layout and starts gauge initialisation, then finishes setup through
+		/// InitializeInjectorColumns, InitializeTabs, InitializePanels and FinishLayout, in order.
 		/// </summary>
 		private void InitializeComponent()
 		{
@@ -870,10 +870,10 @@ namespace Mimerel
 			this.GasTim3.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.GasTim3.Location = new System.Drawing.Point(0, 0);
 			this.GasTim3.Name = "GasTim3";
-			InitializeComponentPart2();
-			InitializeComponentPart3();
-			InitializeComponentPart4();
-			InitializeComponentPart5();
+			InitializeInjectorColumns();
+			InitializeTabs();
+			InitializePanels();
+			FinishLayout();
 		}
 	}
 }

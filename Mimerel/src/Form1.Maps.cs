@@ -25,8 +25,8 @@ namespace Mimerel
 			EditorTextBox emlSearch = new EditorTextBox(typeof(String));
 			// 18 rows and 11 columns give a 17 x 10 data area after the header row and column,
 			// matching the 17 x 10 loop that sends the map in SaveRequests.
-			mapGrid.Redim(Int32.Parse("18"), Int32.Parse("11"));
-			grid2.Redim(Int32.Parse("2"), Int32.Parse("18"));
+			mapGrid.Redim(18, 11);
+			grid2.Redim(2, 18);
 
 			foreach (ColumnInfo col in mapGrid.Columns)
 				col.Width = 50;
@@ -73,13 +73,13 @@ namespace Mimerel
 			}
 			for (int c = 1; c < grid2.ColumnsCount; c++)
 			{
-				ColumnHeader hd = new ColumnHeader(String.Format("{0}", (c - 1).ToString()));
+				ColumnHeader hd = new ColumnHeader((c - 1).ToString());
 				hd.VisualModel = new FlatHeader();
 				hd.EnableSort = false;
 				grid2[0, c] = hd;
 			}
 
-			RowHeader rh2 = new RowHeader(String.Format("K"));
+			RowHeader rh2 = new RowHeader("K");
 			rh2.VisualModel = new FlatHeader();
 			grid2[1, 0] = rh2;
 
@@ -94,7 +94,7 @@ namespace Mimerel
 				EditorTextBox emlSearch = new EditorTextBox(typeof(String));
 				// 19 rows of 500 rpm cover 0-9000 rpm, and 13 columns of 10 cover pressure 0-120,
 				// after the header row and column.
-				grid1.Redim(Int32.Parse("19"), Int32.Parse("13"));
+				grid1.Redim(19, 13);
 
 				foreach (ColumnInfo col in grid1.Columns)
 					col.Width = 50;
@@ -153,10 +153,10 @@ namespace Mimerel
 					grid1[irpm, impre].Value = AutoMapGasoline[irpm, impre, 0] / AutoMapGasoline[irpm, impre, 1];
 					// Color runs from green at 0 to blue at 17: green = (1 - v/17)*255, blue =
 					// v/17*255; e.g. v = 8.5 gives (0, 127, 127). Values above 17 show as 17.
-					grid1[irpm, impre].Color = Color.FromArgb((int)0, (int)((1 - (Math.Min((float)grid1[irpm, impre].Value, 17f) / 17)) * 255), (int)((Math.Min((float)grid1[irpm, impre].Value, 17f) / 17) * 255));
+					grid1[irpm, impre].Color = Color.FromArgb(0, (int)((1 - (Math.Min((float)grid1[irpm, impre].Value, 17f) / 17)) * 255), (int)((Math.Min((float)grid1[irpm, impre].Value, 17f) / 17) * 255));
 					// Column index minus one turns the grid position back into the zero-based
 					// pressure bucket.
-					autoCalibrationControl1.SetValues((float)grid1[irpm, impre].Value, (int)(impre - 1), mode);
+					autoCalibrationControl1.SetValues((float)grid1[irpm, impre].Value, impre - 1, mode);
 				}
 			}
 		}
@@ -247,7 +247,7 @@ namespace Mimerel
 		private void ultraMaskedEdit1_EditorButtonClick(object sender, Infragistics.Win.UltraWinEditors.EditorButtonEventArgs e)
 		{
 			// Header cells in row 0 or column 0 are skipped so only data cells change.
-			PositionCollection Coll = ((SourceGrid2.GridVirtual)this.mapGrid).Selection.GetCellsPositions();
+			PositionCollection Coll = this.mapGrid.Selection.GetCellsPositions();
 			foreach (Position pos in Coll)
 			{
 				if (pos.Row == 0 || pos.Column == 0)
@@ -296,13 +296,13 @@ namespace Mimerel
 			// cell that holds no number ends it as a failed save.
 			for (int i = 0; i < 3; i++)
 				for (int j = 0; j < 8; j++)
-					if (false == Microsoft.Win32.Apis.SendMessage(serverHandle, 4368, (int)(i * 8 + j), SetInfo[i, j])) return;
+					if (false == Microsoft.Win32.Apis.SendMessage(serverHandle, 4368, i * 8 + j, SetInfo[i, j])) return;
 
 			try
 			{
 				for (int l = 0; l < 17; l++)
 					for (int j = 0; j < 10; j++)
-						if (!Microsoft.Win32.Apis.SendMessage(serverHandle, 4369, (int)(l * 10 + j), System.Convert.ToInt32(this.mapGrid[l + 1, j + 1].ToString())))
+						if (!Microsoft.Win32.Apis.SendMessage(serverHandle, 4369, l * 10 + j, System.Convert.ToInt32(this.mapGrid[l + 1, j + 1].ToString())))
 							return;
 			}
 			catch (FormatException)
@@ -364,7 +364,7 @@ namespace Mimerel
 				// handled because the tokens differ.
 				if (FormatPart == "DDDD")
 				{
-					Result += DayName.ToString() + " ";
+					Result += DayName + " ";
 				}
 			}
 

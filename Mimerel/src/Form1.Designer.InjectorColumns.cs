@@ -29,9 +29,8 @@ namespace Mimerel
 		/// Lays out the gasoline and LPG injection-time columns: eight single-tab headers each,
 		/// stacked 56 pixels apart, with shared pages parked off-screen.
 		/// </summary>
-		private void InitializeComponentPart2()
+		private void InitializeInjectorColumns()
 		{
-            #region .
             Infragistics.Win.Appearance appearance4 = new Infragistics.Win.Appearance();
             Infragistics.Win.Appearance appearance5 = new Infragistics.Win.Appearance();
             Infragistics.Win.UltraWinTabControl.UltraTab ultraTab29 = new Infragistics.Win.UltraWinTabControl.UltraTab();
@@ -619,7 +618,6 @@ namespace Mimerel
             this.lblMapParameters.Text = "Araç Harita Parametreleri";
             appearance36.TextHAlign = Infragistics.Win.HAlign.Center;
             this.ultraMaskedEdit1.Appearance = appearance36;
-            #endregion
 		}
         #endregion
     }

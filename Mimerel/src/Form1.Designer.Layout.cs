@@ -17,21 +17,21 @@ namespace Mimerel
 		/// Ends initialization and resumes layout for every control, so call it only after they're
 		/// configured.
 		/// </summary>
-		private void InitializeComponentPart5()
+		private void FinishLayout()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
-			Infragistics.Win.UltraWinTabControl.UltraTab __mUltraTab36 = new Infragistics.Win.UltraWinTabControl.UltraTab();
+			Infragistics.Win.UltraWinTabControl.UltraTab ultraTab1 = new Infragistics.Win.UltraWinTabControl.UltraTab();
 			Infragistics.Win.Appearance appearance80 = new Infragistics.Win.Appearance();
 			Infragistics.Win.Appearance appearance81 = new Infragistics.Win.Appearance();
 			appearance80.BackColor = System.Drawing.Color.White;
 			appearance80.BackColor2 = System.Drawing.Color.White;
-			__mUltraTab36.ActiveAppearance = appearance80;
+			ultraTab1.ActiveAppearance = appearance80;
 			appearance81.BackColor = System.Drawing.Color.White;
-			__mUltraTab36.Appearance = appearance81;
-			__mUltraTab36.TabPage = this.ultraTabPageControl1;
-			__mUltraTab36.Text = "Basinc Gostergeleri";
+			ultraTab1.Appearance = appearance81;
+			ultraTab1.TabPage = this.ultraTabPageControl1;
+			ultraTab1.Text = "Basinc Gostergeleri";
 			this.ultraTabControl1.Tabs.AddRange(new Infragistics.Win.UltraWinTabControl.UltraTab[] {
-			__mUltraTab36});
+			ultraTab1});
 			// 
 			// ultraTabSharedControlsPage1
 			// 
