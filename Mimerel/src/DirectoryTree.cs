@@ -38,7 +38,7 @@ namespace Mimerel
 			return (Site != null) && Site.DesignMode;
 		}
 
-		private void UserControl1_Load(object sender, System.EventArgs e)
+		private void DirectoryTree_Load(object sender, System.EventArgs e)
 		{
 
 		}
