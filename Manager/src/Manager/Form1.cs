@@ -377,10 +377,10 @@ namespace Manager
         /// </summary>
         private void MimerelKernel_OnConfParametersChanged()
         {
-            if (!Microsoft.Win32.Apis.SendMessage(vSGIProcess.Hwnd, MessageBase + 10, (int)MessageTargets.ECUVersion, (int)MelsaNex.USBComm.MimerelKernel.ECUVersion)) return;
-            if (!Microsoft.Win32.Apis.SendMessage(vSGIProcess.Hwnd, MessageBase + 10, (int)MessageTargets.ProdYear, (int)MelsaNex.USBComm.MimerelKernel.ProductionDate.Year)) return;
-            if (!Microsoft.Win32.Apis.SendMessage(vSGIProcess.Hwnd, MessageBase + 10, (int)MessageTargets.ProdMonth, (int)MelsaNex.USBComm.MimerelKernel.ProductionDate.Month)) return;
-            if (!Microsoft.Win32.Apis.SendMessage(vSGIProcess.Hwnd, MessageBase + 10, (int)MessageTargets.ProdDay, (int)MelsaNex.USBComm.MimerelKernel.ProductionDate.Day)) return;
+            if (!Microsoft.Win32.Apis.SendMessage(vSGIProcess.Hwnd, MessageBase + 10, (int)MessageTargets.ECUVersion, MelsaNex.USBComm.MimerelKernel.ECUVersion)) return;
+            if (!Microsoft.Win32.Apis.SendMessage(vSGIProcess.Hwnd, MessageBase + 10, (int)MessageTargets.ProdYear, MelsaNex.USBComm.MimerelKernel.ProductionDate.Year)) return;
+            if (!Microsoft.Win32.Apis.SendMessage(vSGIProcess.Hwnd, MessageBase + 10, (int)MessageTargets.ProdMonth, MelsaNex.USBComm.MimerelKernel.ProductionDate.Month)) return;
+            if (!Microsoft.Win32.Apis.SendMessage(vSGIProcess.Hwnd, MessageBase + 10, (int)MessageTargets.ProdDay, MelsaNex.USBComm.MimerelKernel.ProductionDate.Day)) return;
         }
 
         private void MimerelKernel_OnMapInfoSent(int percent)
@@ -400,7 +400,7 @@ namespace Manager
             {
                 for (int j = 0; j < 8; j++)
                 {
-                    if (!Microsoft.Win32.Apis.SendMessage(vSGIProcess.Hwnd, MessageBase + 8, (i) * 8 + j, MelsaNex.USBComm.MimerelKernel.SetInfo[i, j]))
+                    if (!Microsoft.Win32.Apis.SendMessage(vSGIProcess.Hwnd, MessageBase + 8, i * 8 + j, MelsaNex.USBComm.MimerelKernel.SetInfo[i, j]))
                         return;
                 }
             }
@@ -408,7 +408,7 @@ namespace Manager
             {
                 for (int j = 0; j < 10; j++)
                 {
-                    if (!Microsoft.Win32.Apis.SendMessage(vSGIProcess.Hwnd, MessageBase + 9, (i) * 10 + j, MelsaNex.USBComm.MimerelKernel.MapInfo[i, j]))
+                    if (!Microsoft.Win32.Apis.SendMessage(vSGIProcess.Hwnd, MessageBase + 9, i * 10 + j, MelsaNex.USBComm.MimerelKernel.MapInfo[i, j]))
                         return;
                 }
             }
@@ -453,7 +453,6 @@ namespace Manager
 
         /// <summary>
         /// The tuning screen and the tray balloon are told only when the state actually changes.
-        /// The numbers 0, 1 and 2 sent here follow the order of connectionstate.
         /// </summary>
         internal connectionstate ConnectionState
         {
@@ -468,7 +467,7 @@ namespace Manager
                 switch (connectionState)
                 {
                     case connectionstate.noCanDevice:
-                        Microsoft.Win32.Apis.SendMessage(vSGIProcess.Hwnd, MessageBase + 10, (int)MessageTargets.ConnectionState, 0);
+                        Microsoft.Win32.Apis.SendMessage(vSGIProcess.Hwnd, MessageBase + 10, (int)MessageTargets.ConnectionState, (int)connectionstate.noCanDevice);
 
                         notifyIcon1.BalloonTipText = SolleNix.strings.errConnCan;
                         notifyIcon1.BalloonTipTitle = SolleNix.strings.progname;
@@ -476,7 +475,7 @@ namespace Manager
                         notifyIcon1.ShowBalloonTip(1000);
                         break;
                     case connectionstate.ECUNotFound:
-                        Microsoft.Win32.Apis.SendMessage(vSGIProcess.Hwnd, MessageBase + 10, (int)MessageTargets.ConnectionState, 1);
+                        Microsoft.Win32.Apis.SendMessage(vSGIProcess.Hwnd, MessageBase + 10, (int)MessageTargets.ConnectionState, (int)connectionstate.ECUNotFound);
 
                         notifyIcon1.BalloonTipText = SolleNix.strings.searchingECU;
                         notifyIcon1.BalloonTipTitle = SolleNix.strings.progname;
@@ -484,7 +483,7 @@ namespace Manager
                         notifyIcon1.ShowBalloonTip(1000);
                         break;
                     case connectionstate.Connected:
-                        Microsoft.Win32.Apis.SendMessage(vSGIProcess.Hwnd, MessageBase + 10, (int)MessageTargets.ConnectionState, 2);
+                        Microsoft.Win32.Apis.SendMessage(vSGIProcess.Hwnd, MessageBase + 10, (int)MessageTargets.ConnectionState, (int)connectionstate.Connected);
 
                         notifyIcon1.BalloonTipText = SolleNix.strings.connectedECU;
                         notifyIcon1.BalloonTipTitle = SolleNix.strings.progname;
@@ -507,7 +506,6 @@ namespace Manager
             MelsaNex.USBComm.Information_Type infoType = MelsaNex.USBComm.Information_Type.None;
             if (vSGIProcess != null)
             {
-                DateTime startTime = DateTime.Now;
                 // The reply address is sent once per found window. FindVSGIHandle clears the flag
                 // so that a newly started screen gets it again.
                 if (!adressSent)
@@ -621,7 +619,7 @@ namespace Manager
                                     if (noConnectionCounter > 40)
                                     {
                                         noConnectionCounter = 0;
-                                        MelsaNex.USBComm.ZCANUSB.Mimerel.SendCommandECU(Convert.ToByte(200), Convert.ToByte(1));
+                                        MelsaNex.USBComm.ZCANUSB.Mimerel.SendCommandECU(200, 1);
                                         if (!MelsaNex.USBComm.MimerelKernel.InitCanCommunication())
                                             ConnectionState = connectionstate.noCanDevice;
                                         else
@@ -631,7 +629,6 @@ namespace Manager
                             }
                         } break;
                 }
-                TimeSpan passedTime = DateTime.Now - startTime;
             }
             else
             {
@@ -772,8 +769,6 @@ namespace Manager
                                 Microsoft.Win32.Apis.SendMessage(vSGIProcess.Hwnd, MessageBase + 10, (int)MessageTargets.ParametersSaved, 0);
                                 break;
                             }
-                            finally
-                            { }
                             Microsoft.Win32.Apis.SendMessage(vSGIProcess.Hwnd, MessageBase + 10, (int)MessageTargets.ParametersSaved, 1);
                         }
 
@@ -820,13 +815,13 @@ namespace Manager
                         }
                         else if (m.WParam.ToInt32() == (int)ClientRequests.FuelMode)
                         {
-                            // Only 0 (gasoline) and 22 (LPG) change the fuel mode. Any other
-                            // lParam does nothing.
-                            if ((int)m.LParam == 0)
+                            // Only Gasoline and Lpg change the fuel mode. Any other lParam does
+                            // nothing.
+                            if ((int)m.LParam == (int)MelsaNex.USBComm.Fuel_Mode.Gasoline)
                             {
                                 MelsaNex.USBComm.MimerelKernel.ChangeToGasoline();
                             }
-                            else if ((int)m.LParam == 22)
+                            else if ((int)m.LParam == (int)MelsaNex.USBComm.Fuel_Mode.Lpg)
                             {
                                 MelsaNex.USBComm.MimerelKernel.ChangeToLPG();
                             }
@@ -836,7 +831,7 @@ namespace Manager
                             // The numbers passed to SetState4_ECU pick which state bit is
                             // switched: 7, 1, 5 and 6 in these branches. An lParam of 1 turns a
                             // bit on, and any other value turns it off.
-                            MelsaNex.USBComm.MimerelKernel.SetState4_ECU(7, (m.LParam.ToInt32() == 1) ? true : false);
+                            MelsaNex.USBComm.MimerelKernel.SetState4_ECU(7, m.LParam.ToInt32() == 1);
                         }
                         else if (m.WParam.ToInt32() == (int)ClientRequests.StopInjector)
                         {
@@ -845,15 +840,15 @@ namespace Manager
                         }
                         else if (m.WParam.ToInt32() == (int)ClientRequests.UseCompansation)
                         {
-                            MelsaNex.USBComm.MimerelKernel.SetState4_ECU(1, (m.LParam.ToInt32() == 1) ? true : false);
+                            MelsaNex.USBComm.MimerelKernel.SetState4_ECU(1, m.LParam.ToInt32() == 1);
                         }
                         else if (m.WParam.ToInt32() == (int)ClientRequests.ChgOverWithoutRPM)
                         {
-                            MelsaNex.USBComm.MimerelKernel.SetState4_ECU(5, (m.LParam.ToInt32() == 1) ? true : false);
+                            MelsaNex.USBComm.MimerelKernel.SetState4_ECU(5, m.LParam.ToInt32() == 1);
                         }
                         else if (m.WParam.ToInt32() == (int)ClientRequests.SequentalInjection)
                         {
-                            MelsaNex.USBComm.MimerelKernel.SetState4_ECU(6, (m.LParam.ToInt32() == 1) ? true : false);
+                            MelsaNex.USBComm.MimerelKernel.SetState4_ECU(6, m.LParam.ToInt32() == 1);
                         }
                     } break;
                 default:
