@@ -53,22 +53,22 @@ namespace MelsaNex
             #region FT Function Flags
             public const UInt32 FT_OPEN_BY_SERIAL_NUMBER    = 1;
             public const UInt32 FT_OPEN_BY_DESCRIPTION      = 2;
-            public const byte FT_BITS_8      = (byte)8;
-            public const byte FT_BITS_7      = (byte)7;
-            public const byte FT_BITS_6      = (byte)6;
-            public const byte FT_BITS_5      = (byte)5;
-            public const byte FT_STOP_BITS_1 = (byte)0;
-            public const byte FT_STOP_BITS_1_5 = (byte)1;
-            public const byte FT_STOP_BITS_2 = (byte)2;
-            public const byte FT_PARITY_NONE = (byte)0;
-            public const byte FT_PARITY_ODD = (byte)1;
-            public const byte FT_PARITY_EVEN = (byte)2;
-            public const byte FT_PARITY_MARK = (byte)3;
-            public const byte FT_PARITY_SPACE = (byte)4;
-            public const UInt16 FT_FLOW_NONE = (UInt16)0x0000;
-            public const UInt16 FT_FLOW_RTS_CTS = (UInt16)0x0100;
-            public const UInt16 FT_FLOW_DTR_DSR = (UInt16)0x0200;
-            public const UInt16 FT_FLOW_XON_XOFF = (UInt16)0x0400;
+            public const byte FT_BITS_8      = 8;
+            public const byte FT_BITS_7      = 7;
+            public const byte FT_BITS_6      = 6;
+            public const byte FT_BITS_5      = 5;
+            public const byte FT_STOP_BITS_1 = 0;
+            public const byte FT_STOP_BITS_1_5 = 1;
+            public const byte FT_STOP_BITS_2 = 2;
+            public const byte FT_PARITY_NONE = 0;
+            public const byte FT_PARITY_ODD = 1;
+            public const byte FT_PARITY_EVEN = 2;
+            public const byte FT_PARITY_MARK = 3;
+            public const byte FT_PARITY_SPACE = 4;
+            public const UInt16 FT_FLOW_NONE = 0x0000;
+            public const UInt16 FT_FLOW_RTS_CTS = 0x0100;
+            public const UInt16 FT_FLOW_DTR_DSR = 0x0200;
+            public const UInt16 FT_FLOW_XON_XOFF = 0x0400;
             public const byte FT_PURGE_RX = 1;
             public const byte FT_PURGE_TX = 2;
             public const UInt32 FT_EVENT_RXCHAR = 1;
@@ -323,16 +323,14 @@ namespace MelsaNex
                 // null pointer.
                 fixed (byte* bPtr = databytes)
                 {
-                    Int16 returner = SendCANMess(InterfaceNum, DeviceNum, ID, CB1, CB2, bPtr);
-                    return returner;
+                    return SendCANMess(InterfaceNum, DeviceNum, ID, CB1, CB2, bPtr);
                 }
             }
             public static unsafe Int16 GetCANMess(Byte InterfaceNum, Byte DeviceNum, ref Byte[] buffer)
             {
                 fixed (byte* bPtr = buffer)
                 {
-                    Int16 returner = GetCANMess(InterfaceNum, DeviceNum, bPtr);
-                    return returner;
+                    return GetCANMess(InterfaceNum, DeviceNum, bPtr);
                 }
             }
             #endregion
@@ -640,7 +638,7 @@ namespace MelsaNex
                     // The period is a 16-bit count (high byte * 256 + low byte) in 0.256 ms steps,
                     // rounded to a whole number. Example: 1*256 + 244 = 500, and 500 * 0.256 =
                     // 128.
-                    return Math.Round((double)((injperust * 256 + injperalt) * 0.256F));
+                    return Math.Round((injperust * 256 + injperalt) * 0.256F);
                 }
             }
             /// <summary>
@@ -691,7 +689,7 @@ namespace MelsaNex
             }
             #endregion
             #region State4 and bit control variable and method declerations
-            static byte ecuState4 = (byte)0;
+            static byte ecuState4 = 0;
             public static byte EcuState4
             {
                 get
@@ -733,7 +731,7 @@ namespace MelsaNex
             {
                 get
                 {
-                    return (ValBit(ecuState4, 1) ? true : false);
+                    return ValBit(ecuState4, 1);
                 }
             }
             static byte injtime_bol;
@@ -920,7 +918,7 @@ namespace MelsaNex
                 ClearCANBuffer();
                 // The 200,101 command is sent before any map or set transfer. The buffer is
                 // cleared on both sides of it so the answer to it is not mistaken for data.
-                if (SendCommandECU(Convert.ToByte(200), Convert.ToByte(101)) == false) return false;
+                if (SendCommandECU(200, 101) == false) return false;
                 ClearCANBuffer();
                 // Only column 1 of the row is sent, so the index picks a row of MapInfo, not one
                 // of the 34 half-rows.
@@ -932,7 +930,7 @@ namespace MelsaNex
                 // The last byte is the byte-wrapped sum of index and value. Example: index 3 with
                 // value 254 gives 257, which wraps to 1.
                 localData[4] = (byte)(parameterIndex + value);
-                if (SendCommandECU((UInt16)1540, localData) == false) return false;
+                if (SendCommandECU(1540, localData) == false) return false;
                 System.Windows.Forms.Application.DoEvents();
                 System.Threading.Thread.Sleep(10);
                 ClearCANBuffer();
@@ -947,7 +945,7 @@ namespace MelsaNex
             {
                 byte[] localData = new byte[8];
                 ClearCANBuffer();
-                if (SendCommandECU(Convert.ToByte(200), Convert.ToByte(101)) == false) return false;
+                if (SendCommandECU(200, 101) == false) return false;
                 ClearCANBuffer();
                 localData[0] = 0;//Message ID
                 localData[1] = 0;//Reserve
@@ -957,18 +955,18 @@ namespace MelsaNex
                 // sends row 3, columns 5-9.
                 for (; mapLineIndex < 34; mapLineIndex++)
                 {
-                    int mapİndex = mapLineIndex / 2;
-                    int firstByteİndex = (mapLineIndex - ((int)(mapLineIndex / 2)) * 2) * 5;
-                    localData[2] = mapInfo[mapİndex, firstByteİndex];//Xs.Minimum singleridge noktası
-                    localData[3] = mapInfo[mapİndex, firstByteİndex + 1];//Xs.Maksimum singleridge noktası
-                    localData[4] = mapInfo[mapİndex, firstByteİndex + 2];//Ys.Minimum singleridge noktası
-                    localData[5] = mapInfo[mapİndex, firstByteİndex + 3];//Ys.Maksimum singleridge noktası
-                    localData[6] = mapInfo[mapİndex, firstByteİndex + 4];
+                    int mapIndex = mapLineIndex / 2;
+                    int firstByteIndex = (mapLineIndex - mapLineIndex / 2 * 2) * 5;
+                    localData[2] = mapInfo[mapIndex, firstByteIndex];//Xs.Minimum singleridge noktası
+                    localData[3] = mapInfo[mapIndex, firstByteIndex + 1];//Xs.Maksimum singleridge noktası
+                    localData[4] = mapInfo[mapIndex, firstByteIndex + 2];//Ys.Minimum singleridge noktası
+                    localData[5] = mapInfo[mapIndex, firstByteIndex + 3];//Ys.Maksimum singleridge noktası
+                    localData[6] = mapInfo[mapIndex, firstByteIndex + 4];
                     localData[7] = mapLineIndex;//line index
-                    if (SendCommandECU((UInt16)1538, localData) == false) return false;
+                    if (SendCommandECU(1538, localData) == false) return false;
                     // The reported progress runs from 2 up to 100 percent (the value is
                     // truncated).
-                    if(OnMapInfoSent!=null) OnMapInfoSent.Invoke((int)((float)(mapLineIndex+1)/(float)34*100));
+                    if(OnMapInfoSent!=null) OnMapInfoSent.Invoke((int)((float)(mapLineIndex+1)/34*100));
                     System.Windows.Forms.Application.DoEvents();
                     System.Threading.Thread.Sleep(10);
                 }
@@ -1003,7 +1001,7 @@ namespace MelsaNex
             {
                 byte[] localData = new byte[8];
                 ClearCANBuffer();
-                if (SendCommandECU(Convert.ToByte(200), Convert.ToByte(102)) == false) return false;
+                if (SendCommandECU(200, 102) == false) return false;
                 ClearCANBuffer();
 
                 // Three frames go to ID 1537, and byte 7 carries the set row number (0, 1, 2).
@@ -1015,13 +1013,13 @@ namespace MelsaNex
                 localData[4] = setParameters.MapCompansationConstant;
                 localData[5] = setParameters.Lev;
                 localData[7] = 0;
-                if (SendCommandECU((UInt16)1537, localData) == false) return false;
+                if (SendCommandECU(1537, localData) == false) return false;
                 ClearCANBuffer();
                 // The second frame reuses bytes 0-2 and 4-5 from the first frame and changes only
                 // byte 3. Note that CylinderCount is stored at SetInfo[1,3], not at row 0.
                 localData[3] = (byte)setParameters.CylinderCount;
                 localData[7] = 1;
-                if (SendCommandECU((UInt16)1537, localData) == false) return false;
+                if (SendCommandECU(1537, localData) == false) return false;
                 ClearCANBuffer();
                 // The third frame also resends byte 4 and byte 5 from the first frame unchanged.
                 localData[0] = setParameters.Lag2;
@@ -1029,7 +1027,7 @@ namespace MelsaNex
                 localData[2] = setParameters.Lag4;
                 localData[3] = setParameters.centerDiffPress;
                 localData[7] = 2;
-                if (SendCommandECU((UInt16)1537,localData) == false) return false;
+                if (SendCommandECU(1537, localData) == false) return false;
                 return true;
             }
  
@@ -1044,7 +1042,7 @@ namespace MelsaNex
             {
                 // Each native call signals success with 1. Reset must run before the bit rate is
                 // set.
-                Int16 nRet = (Int16)ZCANUSB.Reset(0, 0);
+                Int16 nRet = ZCANUSB.Reset(0, 0);
                 if (nRet != 1) return false;
                 if ((nRet = (Int16)ZCANUSB.SetCANBaud(0, 0, 100)) != 1) return false;
                 {
@@ -1067,7 +1065,7 @@ namespace MelsaNex
                 Int16 left;
                 do
                 {
-                    nRet = (short)ZCANUSB.ClearCANMess(0, 0);
+                    nRet = ZCANUSB.ClearCANMess(0, 0);
                     System.Windows.Forms.Application.DoEvents();
                     tryCount++;
                 }
@@ -1140,7 +1138,7 @@ namespace MelsaNex
             /// <returns>Gönderim Başarı Durumu.</returns>
             public static bool SendCommandECU(Byte kom1, Byte kom2)
             {
-                return SendCommandECU((UInt16)1539, kom1, kom2);
+                return SendCommandECU(1539, kom1, kom2);
             }
 
             /// <summary>
@@ -1155,7 +1153,7 @@ namespace MelsaNex
                 {
                     tryCount++;
                 }
-                while (!(SendCommandECU((byte)100, (byte)3)) && tryCount < 10);
+                while (!(SendCommandECU(100, 3)) && tryCount < 10);
                 return (tryCount < 10);
             }
             /// <summary>
@@ -1170,7 +1168,7 @@ namespace MelsaNex
                 {
                     tryCount++;
                 }
-                while (!(SendCommandECU((byte)100, (byte)4)) && tryCount < 10);
+                while (!(SendCommandECU(100, 4)) && tryCount < 10);
                 return (tryCount < 10);
             }
             /// <summary>
@@ -1185,7 +1183,7 @@ namespace MelsaNex
                 {
                     tryCount++;
                 }
-                while (!(SendCommandECU((byte)100, (byte)1)) && tryCount < 10);
+                while (!(SendCommandECU(100, 1)) && tryCount < 10);
                 return (tryCount < 10);
             }
             /// <summary>
@@ -1200,7 +1198,7 @@ namespace MelsaNex
                 {
                     tryCount++;
                 }
-                while (!(SendCommandECU((byte)100, (byte)2)) && tryCount < 10);
+                while (!(SendCommandECU(100, 2)) && tryCount < 10);
                 return (tryCount < 10);
             }
             /// <summary>
@@ -1260,7 +1258,7 @@ namespace MelsaNex
                 {
                     tryCount++;
                 }
-                while (!(SendCommandECU((byte)50, injNum)) && tryCount < 10);
+                while (!(SendCommandECU(50, injNum)) && tryCount < 10);
                 return (tryCount < 10);
             }
 
@@ -1273,7 +1271,7 @@ namespace MelsaNex
                     tryCount++;
                     System.Windows.Forms.Application.DoEvents();
                 }
-                while (!(SendCommandECU((byte)40, newecuState)) && tryCount < 10);
+                while (!(SendCommandECU(40, newecuState)) && tryCount < 10);
                 System.Windows.Forms.Application.DoEvents();
                 return (tryCount < 10);
             }
@@ -1296,7 +1294,7 @@ namespace MelsaNex
                     tryCount++;
                     System.Windows.Forms.Application.DoEvents();
                 }
-                while (!(SendCommandECU((byte)40, neweState)) && tryCount < 10);
+                while (!(SendCommandECU(40, neweState)) && tryCount < 10);
                 System.Windows.Forms.Application.DoEvents();
                 return (tryCount < 10);
             }
@@ -1314,7 +1312,7 @@ namespace MelsaNex
                     tryCount++;
                     System.Windows.Forms.Application.DoEvents();
                 }
-                while (!(SendCommandECU((byte)40, neweState)) && tryCount < 10);
+                while (!(SendCommandECU(40, neweState)) && tryCount < 10);
                 System.Windows.Forms.Application.DoEvents();
                 return (tryCount < 10);
             }
@@ -1356,7 +1354,7 @@ namespace MelsaNex
                 tx_buffer[6] = 200;
                 tx_buffer[7] = 33;//Map Pages...
 
-                if (SendCommandECU2((UInt16)1539) == true)
+                if (SendCommandECU2(1539) == true)
                 {
                     if (Is_Tx_MapPar_ID == false) return false;
                     // The answer must echo the requested index in byte 14, otherwise it counts as
@@ -1365,8 +1363,8 @@ namespace MelsaNex
                     {
                         // The same half-row layout is used as when saving. Example: map 5 fills
                         // row 2, columns 5-9.
-                        int id = ((int)(mapNo / 2));
-                        int indis = (int)(mapNo - ((int)(mapNo / 2)) * 2) * 5;
+                        int id = mapNo / 2;
+                        int indis = (mapNo - mapNo / 2 * 2) * 5;
                         maps[id, indis] = PAGE4;
                         maps[id, indis + 1] = PAGE5;
                         maps[id, indis + 2] = PAGE6;
@@ -1393,7 +1391,7 @@ namespace MelsaNex
                 tx_buffer[5] = 0;
                 tx_buffer[6] = 200;
                 tx_buffer[7] = 22;
-                if (SendCommandECU2((UInt16)1539) == true)
+                if (SendCommandECU2(1539) == true)
                 {
                     if (Is_Tx_SetPar_ID == false) return false;
                     // The echo check compares byte 14 with setNo, and byte 14 is then also stored
@@ -1439,7 +1437,7 @@ namespace MelsaNex
             public static bool ReadMapParameters(ref Byte[,] Maps)
             {
                 ClearCANBuffer();
-                if (SendCommandECU(Convert.ToByte(200), Convert.ToByte(101)) == false) return false;
+                if (SendCommandECU(200, 101) == false) return false;
                 ClearCANBuffer();
                 int maxMapCount = 34;
                 int tryCount = 0;
@@ -1461,7 +1459,7 @@ namespace MelsaNex
                 ClearCANBuffer();
                 // The 200,103 command is sent only after a complete read. An aborted read returns
                 // without it.
-                if (SendCommandECU(Convert.ToByte(200), Convert.ToByte(103)) == false) return false;
+                if (SendCommandECU(200, 103) == false) return false;
                 ClearCANBuffer();
                 return true;
             }
@@ -1483,7 +1481,7 @@ namespace MelsaNex
             public static bool ReadSetParameters(ref Byte[,] Sets)
             {
                 // Unlike the map read, the buffer is not cleared before this command.
-                if (SendCommandECU(Convert.ToByte(200), Convert.ToByte(101)) == true)
+                if (SendCommandECU(200, 101) == true)
                 {
                     // Version 7 and later have three set rows, and older versions have two. The
                     // version must therefore be read with ReadConfiguration first, otherwise it is
@@ -1504,7 +1502,7 @@ namespace MelsaNex
                 }
                 else return false;
                 ClearCANBuffer();
-                if (SendCommandECU(Convert.ToByte(200), Convert.ToByte(103)) == false) return false;
+                if (SendCommandECU(200, 103) == false) return false;
                 ClearCANBuffer();
                 return true;
             }
@@ -1516,7 +1514,7 @@ namespace MelsaNex
             /// <returns>ECU'Set Edildi mi bilgisi</returns>
             public static bool IsSystemInIddle()
             {
-                if (SendCommandECU(Convert.ToByte(200), Convert.ToByte(1)) == true) return true; return false;
+                if (SendCommandECU(200, 1) == true) return true; return false;
             }
             /// <summary>
             /// Set index 4 için beklemekte olan genel fonksiyon."AutoInformation" Ecu Will Send Informations to target.
@@ -1537,8 +1535,8 @@ namespace MelsaNex
                             // sum of bytes 2 to 7, otherwise the frame is ignored. Example:
                             // 10+20+30+40+50+200 = 350, which wraps to 94, so byte 8 must be 94.
                             // Older versions skip the check.
-                            byte tmpXorVal = (byte)(version < 8 ? 0 : (PAGE2 + PAGE3 + PAGE4 + PAGE5 + PAGE6 + PAGE7));
-                            if (version < 8 || tmpXorVal == PAGE8)
+                            byte checkSum = (byte)(version < 8 ? 0 : (PAGE2 + PAGE3 + PAGE4 + PAGE5 + PAGE6 + PAGE7));
+                            if (version < 8 || checkSum == PAGE8)
                             {
 
                                 gasolineInjectorFromEQU[0] = PAGE2;
@@ -1546,16 +1544,16 @@ namespace MelsaNex
                                 gasolineInjectorFromEQU[2] = PAGE4;
                                 gasolineInjectorFromEQU[3] = PAGE5;
                                 // One raw step is 0.256 ms, so a raw 100 becomes 25.6 ms.
-                                gasolineInjector[0] = ((float)(gasolineInjectorFromEQU[0]) * 0.256F);
-                                gasolineInjector[1] = ((float)(gasolineInjectorFromEQU[1]) * 0.256F);
-                                gasolineInjector[2] = ((float)(gasolineInjectorFromEQU[2]) * 0.256F);
-                                gasolineInjector[3] = ((float)(gasolineInjectorFromEQU[3]) * 0.256F);
+                                gasolineInjector[0] = gasolineInjectorFromEQU[0] * 0.256F;
+                                gasolineInjector[1] = gasolineInjectorFromEQU[1] * 0.256F;
+                                gasolineInjector[2] = gasolineInjectorFromEQU[2] * 0.256F;
+                                gasolineInjector[3] = gasolineInjectorFromEQU[3] * 0.256F;
 
                             }
                             break;
                         case Information_Type.FuelLast4:
-                            tmpXorVal = (byte)(version < 8 ? 0 : (PAGE2 + PAGE3 + PAGE4 + PAGE5 + PAGE6 + PAGE7));
-                            if (version < 8 || tmpXorVal == PAGE8)
+                            checkSum = (byte)(version < 8 ? 0 : (PAGE2 + PAGE3 + PAGE4 + PAGE5 + PAGE6 + PAGE7));
+                            if (version < 8 || checkSum == PAGE8)
                             {
                                 gasolineInjectorFromEQU[4] = PAGE2;
                                 gasolineInjectorFromEQU[5] = PAGE3;
@@ -1572,18 +1570,18 @@ namespace MelsaNex
                                     differantialPressure = PAGE6;
                                     ecmd_result = PAGE7;
                                 }
-                                gasolineInjector[4] = ((float)(gasolineInjectorFromEQU[4]) * 0.256F);
-                                gasolineInjector[5] = ((float)(gasolineInjectorFromEQU[5]) * 0.256F);
-                                gasolineInjector[6] = ((float)(gasolineInjectorFromEQU[6]) * 0.256F);
-                                gasolineInjector[7] = ((float)(gasolineInjectorFromEQU[7]) * 0.256F);
+                                gasolineInjector[4] = gasolineInjectorFromEQU[4] * 0.256F;
+                                gasolineInjector[5] = gasolineInjectorFromEQU[5] * 0.256F;
+                                gasolineInjector[6] = gasolineInjectorFromEQU[6] * 0.256F;
+                                gasolineInjector[7] = gasolineInjectorFromEQU[7] * 0.256F;
 
                             }
                             break;
                         case Information_Type.LPGFirst4:
                             // LPG frames sum fewer bytes than fuel frames: this one covers bytes 2
                             // to 6, because byte 6 also carries the state-4 flags.
-                            tmpXorVal = (byte)(version < 8 ? 0 : (PAGE2 + PAGE3 + PAGE4 + PAGE5 + PAGE6));
-                            if (version < 8 || tmpXorVal == PAGE8)
+                            checkSum = (byte)(version < 8 ? 0 : (PAGE2 + PAGE3 + PAGE4 + PAGE5 + PAGE6));
+                            if (version < 8 || checkSum == PAGE8)
                             {
 
                                 lpgInjectorFromEQU[0] = PAGE2;
@@ -1594,26 +1592,26 @@ namespace MelsaNex
                                 // SetState4_ECU overloads build on whatever value the last
                                 // LPGFirst4 frame delivered.
                                 ecuState4 = PAGE6;
-                                lpgInjector[0] = ((float)(lpgInjectorFromEQU[0]) * 0.256F);
-                                lpgInjector[1] = ((float)(lpgInjectorFromEQU[1]) * 0.256F);
-                                lpgInjector[2] = ((float)(lpgInjectorFromEQU[2]) * 0.256F);
-                                lpgInjector[3] = ((float)(lpgInjectorFromEQU[3]) * 0.256F);
+                                lpgInjector[0] = lpgInjectorFromEQU[0] * 0.256F;
+                                lpgInjector[1] = lpgInjectorFromEQU[1] * 0.256F;
+                                lpgInjector[2] = lpgInjectorFromEQU[2] * 0.256F;
+                                lpgInjector[3] = lpgInjectorFromEQU[3] * 0.256F;
 
                             }
                             break;
                         case Information_Type.LPGLast4:
                             // Only bytes 2 to 5 are summed for this frame type.
-                            tmpXorVal = (byte)(version < 8 ? 0 : (PAGE2 + PAGE3 + PAGE4 + PAGE5));
-                            if (version < 8 || tmpXorVal == PAGE8)
+                            checkSum = (byte)(version < 8 ? 0 : (PAGE2 + PAGE3 + PAGE4 + PAGE5));
+                            if (version < 8 || checkSum == PAGE8)
                             {
                                 lpgInjectorFromEQU[4] = PAGE2;
                                 lpgInjectorFromEQU[5] = PAGE3;
                                 lpgInjectorFromEQU[6] = PAGE4;
                                 lpgInjectorFromEQU[7] = PAGE5;
-                                lpgInjector[4] = ((float)(lpgInjectorFromEQU[4]) * 0.256F);
-                                lpgInjector[5] = ((float)(lpgInjectorFromEQU[5]) * 0.256F);
-                                lpgInjector[6] = ((float)(lpgInjectorFromEQU[6]) * 0.256F);
-                                lpgInjector[7] = ((float)(lpgInjectorFromEQU[7]) * 0.256F);
+                                lpgInjector[4] = lpgInjectorFromEQU[4] * 0.256F;
+                                lpgInjector[5] = lpgInjectorFromEQU[5] * 0.256F;
+                                lpgInjector[6] = lpgInjectorFromEQU[6] * 0.256F;
+                                lpgInjector[7] = lpgInjectorFromEQU[7] * 0.256F;
 
                             }
                             break;
@@ -1677,7 +1675,7 @@ namespace MelsaNex
             /// <returns>okuma durumu</returns>
             public static bool ReadConfiguration()
             {
-                if (SendCommandECU2((byte)200, (byte)4) == true)
+                if (SendCommandECU2(200, 4) == true)
                 {
                     if (Is_Rx_Config_ID == false) return false;
                     {
