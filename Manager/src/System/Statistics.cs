@@ -95,13 +95,11 @@ namespace System
                         min = val;
                     avg += val;
                 }//fore
-                AverageResult ar = new AverageResult(avg / list.Count, max, min);
-                return ar;
+                return new AverageResult(avg / list.Count, max, min);
             }//end if
             else
             {
-                AverageResult ar = new AverageResult(float.NaN, 0, 0);
-                return ar;
+                return new AverageResult(float.NaN, 0, 0);
             }
         }
         #endregion

@@ -30,8 +30,8 @@ namespace Mimerel.AutoCalibration
         public static void GenerateExpectedMap(float bbtime, float lltime, ref byte[] wrongMap, ref byte wrongSet2, byte manifoldPressure, byte mpcConst, ref byte[] trueMap, ref byte trueSet2)
         {
             float[] mapOnRange = ConvertMapToMsRange(ref wrongMap, wrongSet2, manifoldPressure, mpcConst);
-            float[] mapOnCondition4300 = RegenerateMap43000RPMCondition(ref mapOnRange, bbtime, lltime);
-            ConvertMapToMimerelMap(ref mapOnCondition4300, ref trueMap, ref trueSet2, manifoldPressure, mpcConst);
+            float[] mapOnCondition3000 = RegenerateMap43000RPMCondition(ref mapOnRange, bbtime, lltime);
+            ConvertMapToMimerelMap(ref mapOnCondition3000, ref trueMap, ref trueSet2, manifoldPressure, mpcConst);
         }
 
 
@@ -114,7 +114,7 @@ namespace Mimerel.AutoCalibration
             {
                 // Index i is passed as i * 1000 µs so CalcStateParameter reads cell i; dividing by
                 // 1000 turns µs into ms.
-                vecMap[i] = CalcStateParameter((UInt16)(i * 1000), 100, 120, 1, false, true, false, ref map, ref set2) / (float)1000;
+                vecMap[i] = CalcStateParameter((UInt16)(i * 1000), 100, 120, 1, false, true, false, ref map, ref set2) / 1000f;
             }
             return vecMap;
         }
@@ -124,7 +124,7 @@ namespace Mimerel.AutoCalibration
             float[] vecMap = new float[map.Length];
             for (int i = 0; i < map.Length; ++i)
             {
-                vecMap[i] = CalcStateParameter((UInt16)(i * 1000), 100, manifoldPressure, mpcConst, false, true, false, ref map, ref set2) / (float)1000;
+                vecMap[i] = CalcStateParameter((UInt16)(i * 1000), 100, manifoldPressure, mpcConst, false, true, false, ref map, ref set2) / 1000f;
             }
             return vecMap;
         }
@@ -212,7 +212,7 @@ namespace Mimerel.AutoCalibration
             MimerelKernel.SetParameters.Set2 = set2;
             for (int i = 0; i < 17; i++)
             {
-                if (!Apis.SendMessage(Manager.Form1.serverAddress, WM_SENDINFO, (i * 10) + 1, Convert.ToInt32(maps[i]))) return false;
+                if (!Apis.SendMessage(Manager.Form1.serverAddress, WM_SENDINFO, (i * 10) + 1, maps[i])) return false;
             }
             //Send Set2
             if (!Apis.SendMessage(Manager.Form1.serverAddress, WM_SENDINFO, Set2Config, set2)) return false;
@@ -274,14 +274,13 @@ namespace Mimerel.AutoCalibration
         /// <returns></returns>
         internal static UInt16 CalcStateParameter(UInt16 gasolineInjectionTime, Byte diff_press, Byte manifoldPressure, Byte mapConstant, Boolean useinterpolation, Boolean useinjectordeadtime, Boolean usepressurecompensation, ref Byte[] maps, ref Byte offset_para)
         {
-            UInt16 gas_ptime = 0;
             Byte tMapIdx = 0;
             Single offset_para1, finalResul, interpResult;
 
 
             // One map cell for each whole millisecond of gasoline time; anything from 16 ms up
             // uses the last cell.
-            tMapIdx = (Byte)(gasolineInjectionTime / (UInt16)1000);
+            tMapIdx = (Byte)(gasolineInjectionTime / 1000);
 
 
             if (tMapIdx > 16)
@@ -306,8 +305,7 @@ namespace Mimerel.AutoCalibration
             }
 
             // Truncates, and a negative sum or one over 65535 wraps in the cast.
-            gas_ptime = (UInt16)interpResult;
-            return gas_ptime;
+            return (UInt16)interpResult;
         }
         #endregion
 
