@@ -255,11 +255,11 @@ namespace Mimerel.AutoCalibration
             Pen axis = new Pen(Color.Black, 1f);
             axis.CustomEndCap = new AdjustableArrowCap(5f, 5f, true);
 
-            PointF[] startArrowStart = new PointF[] {new PointF(0,0), new PointF(18,0), new PointF(0,maxheight -2) };
-            coordinateSpaceMatrix.TransformPoints(startArrowStart);
-            g.DrawLine(axis, startArrowStart[0], startArrowStart[1]);
+            PointF[] axisEnds = new PointF[] {new PointF(0,0), new PointF(18,0), new PointF(0,maxheight -2) };
+            coordinateSpaceMatrix.TransformPoints(axisEnds);
+            g.DrawLine(axis, axisEnds[0], axisEnds[1]);
 
-            g.DrawLine(axis, startArrowStart[0], startArrowStart[2]);  // vertical axis
+            g.DrawLine(axis, axisEnds[0], axisEnds[2]);  // vertical axis
 
             axis.Dispose();
             for (int i = 1; i < 18; i++)
